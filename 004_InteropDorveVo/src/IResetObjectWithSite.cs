@@ -1,0 +1,13 @@
+namespace Interop.DorveVo {
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.TypeLibType((short)4288)]
+    [System.Runtime.InteropServices.Guid("9687A1C7-E8D9-4637-B177-3DDBBD10CB5A")]
+    public interface IResetObjectWithSite {
+        /// <summary>
+        /// Single-method dispatch interface; Reset takes no arguments and returns nothing.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [System.Runtime.InteropServices.DispId(1)]
+        void Reset();
+    }
+}

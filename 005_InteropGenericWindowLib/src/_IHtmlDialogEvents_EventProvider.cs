@@ -1,0 +1,55 @@
+namespace Interop.GenericWindowLib
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.InteropServices;
+    using System.Runtime.InteropServices.ComTypes;
+
+    /// Event provder class implements the connection point functionality
+    /// and provides the event registration methods for the connectable objects.
+    internal sealed partial class _IHtmlDialogEvents_EventProvider : _IHtmlDialogEvents_Event, IDisposable
+    {
+        /// Connection point object which does the source interface event handling.
+        private IConnectionPointContainer m_ConnectionPointContainer;
+
+        /// Arraylist which stores the helper classes for multicasting.
+        private ArrayList m_aEventSinkHelpers;
+
+        /// Connection point object which does the source interface registration.
+        private IConnectionPoint m_ConnectionPoint;
+
+        /// Initializes the private member variables
+        private void Init()
+        {
+            // The container is cast once in the constructor, so this method only looks up the
+            // connection point and sets up the sink list.
+            IConnectionPoint tmpConnectionPoint = null;
+            // The byte order must stay as it is, because it decides which source interface the
+            // connection point lookup asks for.
+            Guid tmpIID = new Guid(new byte[] { 22, 56, 67, 167, 214, 91, 55, 78, 174, 69, 57, 203, 233, 7, 128, 129 });
+            m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
+            // Sinks added later are advised on this connection point and are kept in the list so
+            // that each cookie can be unadvised.
+            m_ConnectionPoint = (IConnectionPoint)tmpConnectionPoint;
+            m_aEventSinkHelpers = new ArrayList();
+        }
+
+        /// Constructor which takes the connectable object
+        public _IHtmlDialogEvents_EventProvider(object ConnectionPointContainer)
+        {
+            // The cast throws InvalidCastException unless the object implements
+            // IConnectionPointContainer, so a bad argument fails here and not at the first
+            // subscription.
+            m_ConnectionPointContainer = (IConnectionPointContainer)ConnectionPointContainer;
+        }
+
+        /// Clean up the allocated eventspace
+        public void Dispose()
+        {
+            // Cleanup runs through the finalizer path, and suppressing finalization afterwards
+            // stops it from running a second time when the object is collected.
+            Finalize();
+            GC.SuppressFinalize(this);
+        }
+    }
+}
