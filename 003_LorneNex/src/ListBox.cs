@@ -624,7 +624,7 @@ namespace LorneNex
         #endregion
 
         #region " Read(XmlObject x, string xpath, bool sort) "
-        public void Read(Interop.xpersistLib.XmlObject x, string xpath, bool sort, string dataSourceUrl)
+        public void Read(Interop.xpersistLib.XmlObject x, string xpath, bool sort, string dataSourceUrl = "")
         {
             try
             {

@@ -149,5 +149,11 @@ namespace Interop.DorveVo
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[System.Runtime.InteropServices.DispId(51)]
 		public virtual extern bool RequireZoomOnReopen();
+		public virtual extern event _IBrilanixHtmlDialogEvents_OnHideBrilanixHtmlDialogEventHandler OnHideBrilanixHtmlDialog;
+		public virtual extern event _IBrilanixHtmlDialogEvents_OnCloseBrilanixHtmlDialogEventHandler OnCloseBrilanixHtmlDialog;
+		public virtual extern event _IBrilanixHtmlDialogEvents_OnActivateBrilanixHtmlDialogEventHandler OnActivateBrilanixHtmlDialog;
+		public virtual extern event _IBrilanixHtmlDialogEvents_OnInitDialogBrilanixHtmlDialogEventHandler OnInitDialogBrilanixHtmlDialog;
+		public virtual extern event _IBrilanixHtmlDialogEvents_OnMinimizeBrilanixHtmlDialogEventHandler OnMinimizeBrilanixHtmlDialog;
+		public virtual extern event _IBrilanixHtmlDialogEvents_OnRestoreBrilanixHtmlDialogEventHandler OnRestoreBrilanixHtmlDialog;
 	}
 }

@@ -257,5 +257,9 @@ namespace Interop.DorveVo
 		
 		[DispId(20)]
 		public virtual extern void SetPosition([In] int lLeft, [In] int lTop, [In] int lWidth);
+
+		public virtual extern event _IHtmlToolbarEvents_VisibilityChangedEventHandler VisibilityChanged;
+		public virtual extern event _IHtmlToolbarEvents_OnMoveEventHandler OnMove;
+		public virtual extern event _IHtmlToolbarEvents_OnRelocateEventHandler OnRelocate;
 	}
 }

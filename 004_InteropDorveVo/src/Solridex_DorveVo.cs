@@ -279,6 +279,8 @@ namespace Interop.DorveVo
         /// </summary>
         [DispIdAttribute(9)]
         public virtual extern void SetDirectory([In, MarshalAs(UnmanagedType.BStr)] string bsDirectoryName);
+
+        public virtual extern event _ILayoutEditorEvents_OnPositionChangeEventHandler OnPositionChange;
     }
     
     /// <summary>

@@ -1,0 +1,26 @@
+namespace Interop.DorveVo
+{
+    using System;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// The OLE STATSTG record that IStream.Stat fills; field order and Pack=8 follow the native
+    /// layout, and pwcsName is a task-allocated wide string.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack=8)]
+    public struct tagSTATSTG
+    {
+        [MarshalAs(UnmanagedType.LPWStr)]
+        public string pwcsName;
+        public uint type;
+        public _ULARGE_INTEGER cbSize;
+        public _FILETIME mtime;
+        public _FILETIME ctime;
+        public _FILETIME atime;
+        public uint grfMode;
+        public uint grfLocksSupported;
+        public Guid clsid;
+        public uint grfStateBits;
+        public uint reserved;
+    }
+}
