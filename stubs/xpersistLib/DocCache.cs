@@ -43,11 +43,12 @@ namespace Interop.xpersistLib
         }
     }
 
+    /// <summary>Every instance shares the one cache of the process, as the server's cache is shared.</summary>
     public class DocCacheClass : DocCache
     {
         public static readonly DocCacheClass Instance = new DocCacheClass();
-        private readonly Dictionary<string, Transaction> documents = new Dictionary<string, Transaction>();
-        private Transaction current;
+        private static readonly Dictionary<string, Transaction> documents = new Dictionary<string, Transaction>();
+        private static Transaction current;
 
         /// <summary>The cached document at an address (its "#" part left out), loaded once.</summary>
         public Transaction Entry(string address)
@@ -94,7 +95,7 @@ namespace Interop.xpersistLib
         }
 
         /// <summary>The store URL that relative xrefs are resolved against.</summary>
-        public string StoreUrl { get; set; }
+        public static string StoreUrl { get; set; }
 
         /// <summary>
         /// sharedMenuList: an element with one item per menu of the store's user documents whose

@@ -47,7 +47,7 @@ namespace Customize.Common
                 return;
             if (URL == "")
                 throw new InvalidOperationException("The persistence URL is not configured.");
-            DocCacheClass.Instance.StoreUrl = URL;
+            DocCacheClass.StoreUrl = URL;
             Factory = Open(FactoryXref);
             Enterprise = Open(EnterpriseXref);
             AppByCode = Open(AppByCodeXref);
