@@ -57,7 +57,7 @@ namespace Interop.CmdMgrLib
             Menu menu;
             if (!menus.TryGetValue(gwid, out menu))
             {
-                menu = menus[gwid] = new Menu(this, gwid);
+                menu = menus[gwid] = new Menu(this, gwid, "");
             }
             return menu;
         }
@@ -65,7 +65,7 @@ namespace Interop.CmdMgrLib
         public void AddMenu(string url, string gwid, int position, bool show)
         {
             Log("AddMenu", url, gwid, position, show);
-            menus[gwid] = new Menu(this, gwid) { url = url, Open = show };
+            menus[gwid] = new Menu(this, gwid, url) { Open = show };
         }
 
         public void HideAllMenus()
@@ -90,7 +90,7 @@ namespace Interop.CmdMgrLib
         private static void Log(string method, params object[] args)
         {
             Console.WriteLine("CommandManager.{0}({1})", method,
-                string.Join(", ", args.Select(a => a is string ? "\"" + a + "\"" : a is bool ? a.ToString().ToLower() : a.ToString())));
+                string.Join(", ", args.Select(a => a == null ? "null" : a is string ? "\"" + a + "\"" : a is bool ? a.ToString().ToLower() : a.ToString())));
             Console.Out.Flush();
         }
 
@@ -98,12 +98,13 @@ namespace Interop.CmdMgrLib
         {
             private readonly CommandManagerClass owner;
             private readonly string gwid;
-            private string menuUrl = "";
+            private string menuUrl;
 
-            public Menu(CommandManagerClass owner, string gwid)
+            public Menu(CommandManagerClass owner, string gwid, string url)
             {
                 this.owner = owner;
                 this.gwid = gwid;
+                this.menuUrl = url;
             }
 
             public bool Open { get; set; }

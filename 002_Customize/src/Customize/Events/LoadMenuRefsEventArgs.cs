@@ -3,13 +3,13 @@ using System;
 namespace Customize.Events
 {
     /// <summary>
-    /// Names is untyped; handlers must cast it to what the raiser passed.
+    /// Names holds the (key, name) pairs of the menus the raiser loaded.
     /// </summary>
     public class LoadMenuRefsEventArgs : EventArgs
     {
-        public object Names { get; set; }
+        public System.Collections.Generic.List<LorneNex.Pair<string, string>> Names { get; set; }
 
-        public LoadMenuRefsEventArgs(object names)
+        public LoadMenuRefsEventArgs(System.Collections.Generic.List<LorneNex.Pair<string, string>> names)
         {
             this.Names = names;
         }
