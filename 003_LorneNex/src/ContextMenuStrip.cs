@@ -365,10 +365,11 @@ namespace LorneNex
             try
             {
                 this.Items.Clear();
-                IXMLDOMNode menuNode = node.selectSingleNode("menu");
+                IXMLDOMNode menuNode = node.selectSingleNode("//menu");
 
-                // With no menu child, the node is treated as a plain list of command and submenu
-                // elements. Any other child names are ignored.
+                // With no menu element in the node's document, as in ListBox.Parse, the node is
+                // treated as a plain list of command and submenu elements. Any other child names
+                // are ignored.
                 if (menuNode == null)
                 {
                     foreach (IXMLDOMNode item in node.childNodes)
@@ -444,7 +445,7 @@ namespace LorneNex
                                                 int.TryParse(pos.text, out position);
 
                                             IXMLDOMNode command = contentNode.selectSingleNode("command");
-                                            IXMLDOMNode subMenu = contentNode.selectSingleNode("subMenu");
+                                            IXMLDOMNode subMenu = contentNode.selectSingleNode("submenu");
 
                                             if (command != null)
                                             {
@@ -484,7 +485,7 @@ namespace LorneNex
                                             }
                                             else
                                             {
-                                                // An item with neither a command nor a subMenu child
+                                                // An item with neither a command nor a submenu child
                                                 // is loaded as a separator.
                                                 Separator item = new Separator();
                                                 item.ID = guid;
