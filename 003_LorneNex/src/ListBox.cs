@@ -883,7 +883,7 @@ namespace LorneNex
                         Shortcut s = new Shortcut();
                         s.Command = command;
                         s.Read(x, xpath);
-                        if (!String.IsNullOrEmpty(s.ID))
+                        if (!String.IsNullOrEmpty(s.ID) && !this.Items.Contains(item.Value))
                         {
                             item.Value.Shortcut = s;
                             this.Items.Add(item.Value);

@@ -117,7 +117,7 @@ namespace ConfigurationGUI
         /// </summary>
         private void cancelButton_Click(object sender, EventArgs e)
         {
-            this.Hide();
+            this.Close();
         }
         /// <summary>
         /// Runs on a worker thread, so it must not touch any control.
@@ -144,7 +144,7 @@ namespace ConfigurationGUI
             frequentlyUsedComboBox.Enabled = true;
             recentlyUsedComboBox.Enabled = true;
             redundancyCheckBox.Enabled = true;
-            this.Hide();
+            this.Close();
         }
 
     }
