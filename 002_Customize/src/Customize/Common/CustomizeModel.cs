@@ -1295,8 +1295,10 @@ namespace Customize.Common
                 return false;
             }
 
+            // The designer answers the change by picking the key in its combo, which calls back
+            // here with the bare key, so the stored accelerator (with Ctrl, Alt, Shift) is set last.
+            OnAcceleratorChange(accelerator);
             ContextMenu.Shortcut.Accelerator = new Accelerator(accelerator);
-            OnAcceleratorChange(ContextMenu.Shortcut.Accelerator);
             return true;
         }
 
