@@ -11,6 +11,8 @@ namespace Tests
 
         public TempStore()
         {
+            // A fresh process has no cached menu items; ContextMenuStrip changes the GUIDs of those it cached.
+            ((System.Collections.IDictionary)typeof(global::LorneNex.MenuItemStore).GetField("data", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null)).Clear();
             string source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../stubs/store");
             foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
             {

@@ -802,10 +802,10 @@ namespace LorneNex
                 XPersist.setup(XPersist.Copy);
                 IXMLDOMNode diagnostics = XPersist.doc.createNode((DOMNodeType.NODE_ELEMENT), "menu", "");
                 IXMLDOMAttribute uuid = XPersist.doc.createAttribute("guid");
-                // The copy gets a fresh GUID written to the field directly. This bypasses the GUID
-                // setter, so the guid attribute on the current XmlMenu is not rewritten.
+                // The copy gets a fresh GUID, written through the setter onto XmlMenu too (detached
+                // by the rollback above), so a later Write replaces the copy, not the first menu.
                 uuid.text = String.Format("com.belbevel.Menu.{0}", XPersist.Login.GenerateUID());
-                this.id = uuid.text;
+                GUID = uuid.text;
                 diagnostics.attributes.setNamedItem(uuid);
                 diagnostics = ToXML(XPersist.doc, diagnostics);
                 XPersist.Copy.nodeset.get_item(0).selectSingleNode("settings/synapse/diagnosticApp/diagAppUI").appendChild(diagnostics);

@@ -15,8 +15,6 @@ namespace Tests.Designer
         [Fact]
         public void StartFillsTheDesignerFromTheStore()
         {
-            // A fresh process has no cached items; other tests' menus change the GUIDs of the items they cached.
-            ((System.Collections.IDictionary)typeof(MenuItemStore).GetField("data", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Clear();
             using (var h = new DesignerHarness())
             {
                 T F<T>(string name) => (T)typeof(ContextMenuDesigner).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(h.Form);
