@@ -73,7 +73,10 @@ namespace Customize.Common
             setup(x, false);
         }
 
-        /// <summary>Makes x's document the one new nodes are made in, and x's transaction the current one.</summary>
+        /// <summary>
+        /// Makes x's document the one new nodes are made in, and x's transaction the current one.
+        /// The views of a document share one DOM, so each already sees what another wrote.
+        /// </summary>
         public static void setup(XmlObject x, bool refresh)
         {
             Transaction t = (Transaction)x.GetTransaction();
