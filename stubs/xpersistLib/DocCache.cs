@@ -1,5 +1,6 @@
-// Stand-in for Interop.xpersistLib's document cache: one DOM per document of the sample store,
-// with a transaction per document (a commit writes the file, a rollback reloads it).
+// Stand-in for Interop.xpersistLib's document cache: one DOM per address of a document of the
+// sample store ("?view" addresses give a document's separate views), with a transaction each (a
+// commit writes the file, a rollback reloads it).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -135,9 +136,15 @@ namespace Interop.xpersistLib
             current?.Reload();
         }
 
+        /// <summary>Writes the transaction's document; every other view of that file reads it again.</summary>
         public void Commit(object transaction)
         {
-            ((Transaction)transaction)?.Commit();
+            Transaction t = (Transaction)transaction;
+            if (t == null)
+                return;
+            t.Commit();
+            foreach (Transaction view in documents.Values.Where(v => v != t && v.Path == t.Path))
+                view.Reload();
         }
     }
 }

@@ -80,6 +80,8 @@ namespace Tests.Designer
                 Assert.True(h.Form.Enabled);
                 XElement ui = XDocument.Parse(h.Store.Read("users/alice.xml")).Descendants("diagAppUI").Single();
                 Assert.Equal("14 6 3 false", string.Join(" ", new[] { "fontSizePt", "maxFreqUsedCount", "maxRecentlyUsedCount", "displayRedundantCmd" }.Select(n => (string)ui.Element(n))));
+                // The new, unsaved menu is not written with the preferences.
+                Assert.Equal(2, ui.Elements("menu").Count());
                 Assert.Equal(14, h.Model.ContextMenu.FontSize);
                 Assert.Equal(14f, ((ToolStripItem)h.Model.ContextMenu.Items[0]).Font.SizeInPoints);
 

@@ -28,7 +28,8 @@ namespace Customize.Common
         public static XmlObject Enterprise { get; private set; }
         public static XmlObject AppByCode { get; private set; }
 
-        // Views of the logged-in user's document.
+        // Views of the logged-in user's document, each with its own transaction: what one commits
+        // leaves the others' uncommitted changes out of the file.
         public static XmlObject Login { get; private set; }
         public static XmlObject Menu { get; private set; }
         public static XmlObject Copy { get; private set; }
@@ -53,10 +54,10 @@ namespace Customize.Common
             AppByCode = Open(AppByCodeXref);
             string user = $"users/{Configuration.Login}.xml";
             Login = Open(user);
-            Menu = Open(user);
-            Copy = Open(user);
-            Settings = Open(user);
-            Accelerators = Open(user);
+            Menu = Open($"{user}?view=Menu");
+            Copy = Open($"{user}?view=Copy");
+            Settings = Open($"{user}?view=Settings");
+            Accelerators = Open($"{user}?view=Accelerators");
             setup(Menu);
             initialized = URL;
         }
@@ -75,7 +76,7 @@ namespace Customize.Common
 
         /// <summary>
         /// Makes x's document the one new nodes are made in, and x's transaction the current one.
-        /// The views of a document share one DOM, so each already sees what another wrote.
+        /// A commit of one view makes the others read the file again, so there is nothing to refresh.
         /// </summary>
         public static void setup(XmlObject x, bool refresh)
         {
