@@ -35,16 +35,16 @@ namespace Tests
             Pump(() => Form.Enabled && Model.ContextMenu.GUID != "");
         }
 
-        /// <summary>Runs the message loop until the condition holds (10 s at most).</summary>
+        /// <summary>Runs the message loop until the condition holds (10 s at most); without one, for 0.3 s.</summary>
         public void Pump(Func<bool> done = null)
         {
-            DateTime end = DateTime.Now.AddSeconds(10);
+            DateTime end = DateTime.Now.AddSeconds(done == null ? 0.3 : 10);
             do
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
             }
-            while (DateTime.Now < end && (done == null ? DateTime.Now < end.AddSeconds(-9.7) : !done()));
+            while (DateTime.Now < end && (done == null || !done()));
         }
 
         /// <summary>Writes EnterpriseConfig.xml for the temporary store where the model reads it, as the start script does.</summary>
@@ -57,6 +57,10 @@ namespace Tests
             File.WriteAllText(path, $"<enterpriseConfig><persistenceUrl>{XPersist.URL}</persistenceUrl><login>alice</login>" +
                 $"<genericWindowUrl>{XPersist.URL}</genericWindowUrl><iconUrl>{Customize.Common.Configuration.IconURL}</iconUrl></enterpriseConfig>");
         }
+
+        /// <summary>A private field of the designer (of this harness's, or the one given).</summary>
+        public T Field<T>(string name, ContextMenuDesigner form = null) =>
+            (T)typeof(ContextMenuDesigner).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form ?? Form);
 
         /// <summary>Finds a control of the designer by name.</summary>
         public T Find<T>(string name) where T : Control => (T)Form.Controls.Find(name, true).First();

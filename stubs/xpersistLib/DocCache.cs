@@ -71,9 +71,13 @@ namespace Interop.xpersistLib
         {
             Transaction t = Entry(address);
             if (t == null)
-                return DOM.List(new XmlNode[0]);
+                return ListOf(null);
             int hash = address.IndexOf('#');
-            XmlNode node = hash < 0 ? t.Document.DocumentElement : FindGuid(t.Document, address.Substring(hash + 1));
+            return ListOf(hash < 0 ? t.Document.DocumentElement : FindGuid(t.Document, address.Substring(hash + 1)));
+        }
+
+        private static IXMLDOMNodeList ListOf(XmlNode node)
+        {
             return DOM.List(node == null ? new XmlNode[0] : new[] { node });
         }
 
@@ -91,7 +95,7 @@ namespace Interop.xpersistLib
             XmlNode n = DOM.Unwrap(node);
             string xref = n.Attributes["xref"].Value;
             if (xref.StartsWith("#"))
-                return DOM.List(new[] { FindGuid(n.OwnerDocument, xref.Substring(1)) }.Where(x => x != null));
+                return ListOf(FindGuid(n.OwnerDocument, xref.Substring(1)));
             return Select(new Uri(new Uri(StoreUrl), xref).AbsoluteUri);
         }
 

@@ -16,7 +16,7 @@ namespace Tests.Designer
     {
         readonly DesignerHarness h = new DesignerHarness();
         public void Dispose() => h.Dispose();
-        T F<T>(string name) => (T)typeof(ContextMenuDesigner).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(h.Form);
+        T F<T>(string name) => h.Field<T>(name);
         void Click(string name) { F<ToolStripItem>(name).PerformClick(); h.Pump(); }
         void Press(string button) { h.Find<Button>(button).PerformClick(); h.Pump(); }
         void Open(string menu) { F<ToolStripMenuItem>("toolStripOpenButton").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == menu).PerformClick(); h.Pump(); }

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Customize;
 using LorneNex;
@@ -17,18 +16,17 @@ namespace Tests.Designer
         {
             using (var h = new DesignerHarness())
             {
-                T F<T>(string name) => (T)typeof(ContextMenuDesigner).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(h.Form);
                 Assert.Empty(h.Messages);
                 Assert.Equal("MeasureAngle,FlipHorizontal,Invert,MeasureLength,MeasureMenu,Pan,Reset,Rotate,Annotate,ZoomIn,ZoomOut",
-                    string.Join(",", F<ListBox>("allCommandsListBox").Items.Cast<ICustomizeItem>().Select(i => i.ID)));
+                    string.Join(",", h.Field<ListBox>("allCommandsListBox").Items.Cast<ICustomizeItem>().Select(i => i.ID)));
                 // The hidden F10 is left out; the first entry is "no shortcut".
                 Assert.Equal(",vkF1,vkF2,vkF3,vkF4,vkF5,vkF6,vkF7,vkF8,vkA,vkP,vkDelete",
-                    string.Join(",", F<ComboBox>("hotKeyComboBox").Items.Cast<Accelerator>().Select(a => a.ID)));
+                    string.Join(",", h.Field<ComboBox>("hotKeyComboBox").Items.Cast<Accelerator>().Select(a => a.ID)));
                 Assert.Equal(new[] { "F3", "F5", "F6", "Ctrl+P" }, h.Find<ListBox>("acceleratorListBox").Items.Cast<ICustomizeItem>()
                     .Select(i => i.Shortcut.Accelerator.DisplayName).Where(d => d != "").OrderBy(d => d.Length).ThenBy(d => d));
-                Assert.Equal(new[] { "CT", "MR", "US", "CR" }, F<CheckBoxComboBox>("modalityComboBox").Items.Cast<Modality>().Select(m => m.Code));
-                Assert.Equal(new[] { "Quick Tools", "Reading" }, F<ToolStripMenuItem>("toolStripOpenButton").DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
-                ComboBox pub = F<ComboBox>("publicContextMenusComboBox");
+                Assert.Equal(new[] { "CT", "MR", "US", "CR" }, h.Field<CheckBoxComboBox>("modalityComboBox").Items.Cast<Modality>().Select(m => m.Code));
+                Assert.Equal(new[] { "Quick Tools", "Reading" }, h.Field<ToolStripMenuItem>("toolStripOpenButton").DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+                ComboBox pub = h.Field<ComboBox>("publicContextMenusComboBox");
                 Assert.Equal(new[] { "Quick Tools-alice", "Measurements-bob" }, pub.Items.Cast<object>().Select(pub.GetItemText));
                 Assert.Equal("com.belbevel.Menu.bob1", ((Pair<string, string>)pub.Items[1]).Key);
                 Settings s = h.Model.Settings;

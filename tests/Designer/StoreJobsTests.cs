@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Xml.XPath;
@@ -22,7 +21,7 @@ namespace Tests.Designer
         CustomizeModel model;
         public StoreJobsTests() { form = h.Form; model = h.Model; }
         public void Dispose() { form.Dispose(); h.Dispose(); }
-        T F<T>(string name) => (T)typeof(ContextMenuDesigner).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        T F<T>(string name) => h.Field<T>(name, form);
         void Click(string name) { F<ToolStripItem>(name).PerformClick(); h.Pump(); }
         void Open(string menu) { F<ToolStripMenuItem>("toolStripOpenButton").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == menu).PerformClick(); h.Pump(); }
         void Name(string name) => F<TextBox>("contextMenuNameTextBox").Text = name;

@@ -69,16 +69,11 @@ namespace Customize.Common
             return x;
         }
 
-        public static void setup(XmlObject x)
-        {
-            setup(x, false);
-        }
-
         /// <summary>
         /// Makes x's document the one new nodes are made in, and x's transaction the current one.
         /// A commit of one view makes the others read the file again, so there is nothing to refresh.
         /// </summary>
-        public static void setup(XmlObject x, bool refresh)
+        public static void setup(XmlObject x, bool refresh = false)
         {
             Transaction t = (Transaction)x.GetTransaction();
             doc = DOM.Document(t.Document);
