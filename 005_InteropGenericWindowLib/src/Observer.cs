@@ -5,12 +5,12 @@ namespace Interop.GenericWindowLib
     using System.Runtime.CompilerServices;
 
     /// <summary>
-    /// The Guid here is the CLSID of ObserverClass, so "new Observer()" creates the native object.
+    /// The Guid is IObserver's IID, and CoClass makes "new Observer()" create ObserverClass.
     /// </summary>
     [
         ComImport, 
         TypeLibType(TypeLibTypeFlags.FCanCreate), 
-        Guid("08B7AD8C-9450-4CF0-9EC3-C6B631A354C0"), 
+        Guid("5AF9A2BA-2561-4FF4-BB2E-AD8B6AF8470E"), 
         CoClass(typeof(ObserverClass))
     ]
     public interface Observer : IObserver

@@ -6,8 +6,7 @@ namespace Interop.GenericWindowLib
     using System.Runtime.CompilerServices;
 
     /// <summary>
-    /// The CLSID matches the Guid on Observer, and the CoClass attribute on that interface lets
-    /// "new Observer()" create this class.
+    /// The CoClass attribute on Observer lets "new Observer()" create this class.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]

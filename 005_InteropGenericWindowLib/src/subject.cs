@@ -5,12 +5,12 @@ namespace Interop.GenericWindowLib
     using System.Runtime.CompilerServices;
 
     /// <summary>
-    /// The Guid here is the CLSID of subjectClass, so "new subject()" creates the native object.
+    /// The Guid is IHtmlDialogSubject's IID, and CoClass makes "new subject()" create subjectClass.
     /// </summary>
     [
         ComImport, 
         CoClass(typeof(subjectClass)), 
-        Guid("4FDFB76D-6BC9-4BAF-BB9F-2FAD504674B7"), 
+        Guid("978F95FD-D5C4-49FA-8994-5E2FD1C3692E"), 
         TypeLibType(TypeLibTypeFlags.FCanCreate)
     ]
     public interface subject : IHtmlDialogSubject

@@ -6,8 +6,7 @@ namespace Interop.GenericWindowLib
     using System.Runtime.CompilerServices;
 
     /// <summary>
-    /// The CLSID matches the Guid on subject, so "new subject()" creates this class through the
-    /// CoClass attribute.
+    /// The CoClass attribute on subject lets "new subject()" create this class.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
