@@ -481,8 +481,11 @@ namespace LorneNex
             if (item is ToolStripMenuItem)
             {
                 ((ToolStripMenuItem)item).Font = new Font(((ToolStripMenuItem)item).Font.FontFamily, FontSize, ((ToolStripMenuItem)item).Font.Style);
-                ((MenuItem)item).FontSize = this.FontSize;
-                ((MenuItem)item).ShortcutKeyDisplayString = ((MenuItem)item).Shortcut.Accelerator.DisplayName;
+                if (item is ToolItem)
+                    ((ToolItem)item).FontSize = this.FontSize;
+                else
+                    ((MenuItem)item).FontSize = this.FontSize;
+                ((ToolStripMenuItem)item).ShortcutKeyDisplayString = ((ICustomizeItem)item).Shortcut.Accelerator.DisplayName;
             }
             // Popup items (those with drop-down children) are refused while drop-downs are
             // disabled. AddItem signals this by returning -1 instead of a list index.
@@ -514,8 +517,11 @@ namespace LorneNex
             if (item is ToolStripMenuItem)
             {
                 ((ToolStripMenuItem)item).Font = new Font(((ToolStripMenuItem)item).Font.FontFamily, FontSize, ((ToolStripMenuItem)item).Font.Style);
-                ((MenuItem)item).FontSize = this.FontSize;
-                ((MenuItem)item).ShortcutKeyDisplayString = ((MenuItem)item).Shortcut.Accelerator.DisplayName;
+                if (item is ToolItem)
+                    ((ToolItem)item).FontSize = this.FontSize;
+                else
+                    ((MenuItem)item).FontSize = this.FontSize;
+                ((ToolStripMenuItem)item).ShortcutKeyDisplayString = ((ICustomizeItem)item).Shortcut.Accelerator.DisplayName;
             }
             // Same rule as AddItem: popups are silently ignored while drop-downs are disabled.
             if (item is MenuItem && ((MenuItem)item).DropDown.Items.Count > 0 && this.DisableDropDowns)
@@ -709,10 +715,13 @@ namespace LorneNex
                         this.Parse(menu);
 
                         // The imported menu gets a new GUID and is made unshared, so it does not
-                        // collide with the source menu. Its items are then serialized again with
-                        // pos set to their list index.
+                        // collide with the source menu. Parse set the column count and skin only in
+                        // the fields, so they are written into the new node here. Its items are then
+                        // serialized again with pos set to their list index.
                         GUID = String.Format("com.belbevel.Menu.{0}", XPersist.Login.GenerateUID());
                         this.shared = false;
+                        Columns = columns;
+                        Skin = skin;
                         IXMLDOMNode content = XmlMenu.selectSingleNode("content");
                         for (int i = 0; i < Items.Count; i++)
                         {
@@ -870,6 +879,7 @@ namespace LorneNex
                                 string tool = String.Format("{0}#{1}", XPersist.EnterpriseXref, ((ToolItem)item).GUID);
                                 Shortcut s = new Shortcut();
                                 s.Tool = tool;
+                                s.Read(x, xpath);
                                 ((ToolItem)item).Shortcut = s;
                             }
                         }
@@ -1019,6 +1029,7 @@ namespace LorneNex
                 if (node.nodeName != "toolsMenuList")
                 {
                     Items.Clear();
+                    this.unusedItems.Clear();
                 }
                 // "//menu" searches the whole document of the node, not only its children. Finding
                 // any menu element selects the structured branch below.

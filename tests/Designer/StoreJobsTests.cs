@@ -71,6 +71,15 @@ namespace Tests.Designer
             Assert.NotEqual("com.belbevel.Menu.bob1", guid);
             Assert.Equal(("Measurements", "false"), (Title(guid), Stored($"menu[@guid='{guid}']/shareWithOthers").Value));
             Assert.Equal("cmd-length,cmd-angle,-,cmd-annotate", Commands(guid));
+            // Imported over the open menu it came from (the views stay as they are), it keeps its columns and skin.
+            Open("Quick Tools");
+            shared.SelectedIndex = 0;
+            F<Button>("importButton").PerformClick();
+            h.Pump();
+            Name("Quick 2");
+            Click("toolStripSaveButton");
+            guid = model.ContextMenu.GUID;
+            Assert.Equal(("2", "factory.xml#skin-compact"), (Stored($"menu[@guid='{guid}']/columnCount").Value, Stored($"menu[@guid='{guid}']/skin").Attribute("xref").Value));
         }
 
         [Fact]

@@ -61,6 +61,33 @@ namespace Tests.LorneNex
             Assert.True(ReadMenu("com.belbevel.Menu.alice2").Default);
         }
 
+        /// Tool items are added and inserted as commands are, and take their stored shortcuts.
+        [Fact]
+        public void ToolItemsGoIntoAMenuAndReadTheirShortcuts()
+        {
+            var menu = new ListBox(true);
+            menu.New();
+            ToolItem a = new ToolItem { GUID = "tool-a", displayText = "A" }, b = new ToolItem { GUID = "tool-b", displayText = "B" };
+            menu.AddItem(a);
+            menu.InsertItem(0, b);
+            Assert.Equal("tool-b:B,tool-a:A", Items(menu));
+            new Shortcut { Tool = "enterprise.xml#tool-a", Accelerator = new Accelerator("vkF7", "com.belbevel.Key.vkF7", "F7", true, false, false) }.Write(XPersist.Accelerators);
+            XPersist.Commit(XPersist.Accelerators.GetTransaction());
+            menu.ReadShorcuts(XPersist.Menu, Ui);
+            Assert.Equal(("Ctrl+F7", ""), (a.Shortcut.Accelerator.DisplayName, b.Shortcut.Accelerator.DisplayName));
+        }
+
+        /// The command list can be read again, and lists a hidden command with a shortcut once.
+        [Fact]
+        public void CommandsAreReadAgain()
+        {
+            var commands = new ListBox(true);
+            commands.Read(XPersist.AppByCode, "resources", true);
+            commands.Read(XPersist.AppByCode, "resources", true);
+            commands.ReadShorcuts(XPersist.Menu, Ui);
+            Assert.Single(commands.Items.Cast<ICustomizeItem>(), i => i.Name == "Print");
+        }
+
         [Fact]
         public void SettingsReadFactoryThenUserAndWriteBack()
         {
