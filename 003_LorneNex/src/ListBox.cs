@@ -323,6 +323,9 @@ namespace LorneNex
             }
             cursorGraphics.Flush();
             IntPtr nHandle = cursorBitmap.GetHicon();
+            f.Dispose();
+            cursorGraphics.Dispose();
+            cursorBitmap.Dispose();
 
             //Return the drag cursor
             Cursor newCursor = new Cursor(nHandle);
@@ -354,8 +357,10 @@ namespace LorneNex
                     if (item.Image != null)
                         e.Graphics.DrawImage(item.Image, new Rectangle(new Point(rect.Left + 4, rect.Top), new Size(16, 16)));
                     // Factory accelerators are greyed while drop-downs are disabled.
-                    e.Graphics.DrawString(item.DisplayName, this.Font, item.Shortcut.Accelerator.IsFactory && DisableDropDowns ? new SolidBrush(Color.LightGray) : new SolidBrush(e.ForeColor), (float)(rect.Left + 32), (float)(rect.Top + 4));
-                    e.Graphics.DrawString(item.Shortcut.Accelerator.DisplayName, this.Font, item.Shortcut.Accelerator.IsFactory && DisableDropDowns ? new SolidBrush(Color.LightGray) : new SolidBrush(e.ForeColor), (float)(rect.Left + 164), (float)(rect.Top + 4));
+                    SolidBrush brush = item.Shortcut.Accelerator.IsFactory && DisableDropDowns ? new SolidBrush(Color.LightGray) : new SolidBrush(e.ForeColor);
+                    e.Graphics.DrawString(item.DisplayName, this.Font, brush, (float)(rect.Left + 32), (float)(rect.Top + 4));
+                    e.Graphics.DrawString(item.Shortcut.Accelerator.DisplayName, this.Font, brush, (float)(rect.Left + 164), (float)(rect.Top + 4));
+                    brush.Dispose();
                 }
                 else if (Items[e.Index] is Separator)
                 {
@@ -375,8 +380,10 @@ namespace LorneNex
                         e.Graphics.DrawImage(item.Image, new Rectangle(new Point(rect.Left + 4, rect.Top), new Size(16, 16)));
                     // Tool items are drawn in blue, or white when selected, to set them apart from
                     // commands.
-                    e.Graphics.DrawString(item.DisplayName, this.Font, (e.State & DrawItemState.Selected) == DrawItemState.Selected ? new SolidBrush(Color.White) : new SolidBrush(Color.Blue), (float)(rect.Left + 32), (float)(rect.Top + 4));
-                    e.Graphics.DrawString(item.Shortcut.Accelerator.DisplayName, this.Font, (e.State & DrawItemState.Selected) == DrawItemState.Selected ? new SolidBrush(Color.White) : new SolidBrush(Color.Blue), (float)(rect.Left + 164), (float)(rect.Top + 4));
+                    SolidBrush brush = (e.State & DrawItemState.Selected) == DrawItemState.Selected ? new SolidBrush(Color.White) : new SolidBrush(Color.Blue);
+                    e.Graphics.DrawString(item.DisplayName, this.Font, brush, (float)(rect.Left + 32), (float)(rect.Top + 4));
+                    e.Graphics.DrawString(item.Shortcut.Accelerator.DisplayName, this.Font, brush, (float)(rect.Left + 164), (float)(rect.Top + 4));
+                    brush.Dispose();
                 }
                 if (dropReferenceIndex != null)
                 {
@@ -389,6 +396,7 @@ namespace LorneNex
                     {
                         e.Graphics.DrawLine(aPen, (int)(rect.Left), (int)(rect.Bottom), (int)(rect.Right), (int)(rect.Bottom));
                     }
+                    aPen.Dispose();
                 }
             }
             catch { }
@@ -404,7 +412,9 @@ namespace LorneNex
         protected override void OnPaint(PaintEventArgs e)
         {
             Region remainingRegion = new Region(e.ClipRectangle);
-            e.Graphics.FillRegion(new SolidBrush(this.BackColor), remainingRegion);
+            SolidBrush backBrush = new SolidBrush(this.BackColor);
+            e.Graphics.FillRegion(backBrush, remainingRegion);
+            backBrush.Dispose();
 
             //Paint the items that intersect the clip rectangle
             if (this.Items.Count > 0)
@@ -422,6 +432,7 @@ namespace LorneNex
                     }
                 }
             }
+            remainingRegion.Dispose();
             base.OnPaint(e);
         }
         #endregion
@@ -612,7 +623,7 @@ namespace LorneNex
             Dirty = false;
             columns = 1;
             shared = false;
-            Default = false;
+            _default = false;
             DefaultShortcut = new Shortcut();
             Items.Clear();
             GUID = "";
@@ -1440,6 +1451,7 @@ namespace LorneNex
             this.MouseTimer.Stop();
             dropReferenceIndex = null;
             Cursor = Cursors.Arrow;
+            scrollTimer.Enabled = false;
             this.Refresh();
         }
         #endregion
