@@ -323,6 +323,9 @@ namespace LorneNex
             }
             cursorGraphics.Flush();
             IntPtr nHandle = cursorBitmap.GetHicon();
+            f.Dispose();
+            cursorGraphics.Dispose();
+            cursorBitmap.Dispose();
 
             //Return the drag cursor
             Cursor newCursor = new Cursor(nHandle);
@@ -354,8 +357,10 @@ namespace LorneNex
                     if (item.Image != null)
                         e.Graphics.DrawImage(item.Image, new Rectangle(new Point(rect.Left + 4, rect.Top), new Size(16, 16)));
                     // Factory accelerators are greyed while drop-downs are disabled.
-                    e.Graphics.DrawString(item.DisplayName, this.Font, item.Shortcut.Accelerator.IsFactory && DisableDropDowns ? new SolidBrush(Color.LightGray) : new SolidBrush(e.ForeColor), (float)(rect.Left + 32), (float)(rect.Top + 4));
-                    e.Graphics.DrawString(item.Shortcut.Accelerator.DisplayName, this.Font, item.Shortcut.Accelerator.IsFactory && DisableDropDowns ? new SolidBrush(Color.LightGray) : new SolidBrush(e.ForeColor), (float)(rect.Left + 164), (float)(rect.Top + 4));
+                    SolidBrush brush = item.Shortcut.Accelerator.IsFactory && DisableDropDowns ? new SolidBrush(Color.LightGray) : new SolidBrush(e.ForeColor);
+                    e.Graphics.DrawString(item.DisplayName, this.Font, brush, (float)(rect.Left + 32), (float)(rect.Top + 4));
+                    e.Graphics.DrawString(item.Shortcut.Accelerator.DisplayName, this.Font, brush, (float)(rect.Left + 164), (float)(rect.Top + 4));
+                    brush.Dispose();
                 }
                 else if (Items[e.Index] is Separator)
                 {
@@ -375,8 +380,10 @@ namespace LorneNex
                         e.Graphics.DrawImage(item.Image, new Rectangle(new Point(rect.Left + 4, rect.Top), new Size(16, 16)));
                     // Tool items are drawn in blue, or white when selected, to set them apart from
                     // commands.
-                    e.Graphics.DrawString(item.DisplayName, this.Font, (e.State & DrawItemState.Selected) == DrawItemState.Selected ? new SolidBrush(Color.White) : new SolidBrush(Color.Blue), (float)(rect.Left + 32), (float)(rect.Top + 4));
-                    e.Graphics.DrawString(item.Shortcut.Accelerator.DisplayName, this.Font, (e.State & DrawItemState.Selected) == DrawItemState.Selected ? new SolidBrush(Color.White) : new SolidBrush(Color.Blue), (float)(rect.Left + 164), (float)(rect.Top + 4));
+                    SolidBrush brush = (e.State & DrawItemState.Selected) == DrawItemState.Selected ? new SolidBrush(Color.White) : new SolidBrush(Color.Blue);
+                    e.Graphics.DrawString(item.DisplayName, this.Font, brush, (float)(rect.Left + 32), (float)(rect.Top + 4));
+                    e.Graphics.DrawString(item.Shortcut.Accelerator.DisplayName, this.Font, brush, (float)(rect.Left + 164), (float)(rect.Top + 4));
+                    brush.Dispose();
                 }
                 if (dropReferenceIndex != null)
                 {
@@ -389,6 +396,7 @@ namespace LorneNex
                     {
                         e.Graphics.DrawLine(aPen, (int)(rect.Left), (int)(rect.Bottom), (int)(rect.Right), (int)(rect.Bottom));
                     }
+                    aPen.Dispose();
                 }
             }
             catch { }
@@ -404,7 +412,9 @@ namespace LorneNex
         protected override void OnPaint(PaintEventArgs e)
         {
             Region remainingRegion = new Region(e.ClipRectangle);
-            e.Graphics.FillRegion(new SolidBrush(this.BackColor), remainingRegion);
+            SolidBrush backBrush = new SolidBrush(this.BackColor);
+            e.Graphics.FillRegion(backBrush, remainingRegion);
+            backBrush.Dispose();
 
             //Paint the items that intersect the clip rectangle
             if (this.Items.Count > 0)
@@ -422,6 +432,7 @@ namespace LorneNex
                     }
                 }
             }
+            remainingRegion.Dispose();
             base.OnPaint(e);
         }
         #endregion
@@ -481,8 +492,11 @@ namespace LorneNex
             if (item is ToolStripMenuItem)
             {
                 ((ToolStripMenuItem)item).Font = new Font(((ToolStripMenuItem)item).Font.FontFamily, FontSize, ((ToolStripMenuItem)item).Font.Style);
-                ((MenuItem)item).FontSize = this.FontSize;
-                ((MenuItem)item).ShortcutKeyDisplayString = ((MenuItem)item).Shortcut.Accelerator.DisplayName;
+                if (item is ToolItem)
+                    ((ToolItem)item).FontSize = this.FontSize;
+                else
+                    ((MenuItem)item).FontSize = this.FontSize;
+                ((ToolStripMenuItem)item).ShortcutKeyDisplayString = ((ICustomizeItem)item).Shortcut.Accelerator.DisplayName;
             }
             // Popup items (those with drop-down children) are refused while drop-downs are
             // disabled. AddItem signals this by returning -1 instead of a list index.
@@ -514,8 +528,11 @@ namespace LorneNex
             if (item is ToolStripMenuItem)
             {
                 ((ToolStripMenuItem)item).Font = new Font(((ToolStripMenuItem)item).Font.FontFamily, FontSize, ((ToolStripMenuItem)item).Font.Style);
-                ((MenuItem)item).FontSize = this.FontSize;
-                ((MenuItem)item).ShortcutKeyDisplayString = ((MenuItem)item).Shortcut.Accelerator.DisplayName;
+                if (item is ToolItem)
+                    ((ToolItem)item).FontSize = this.FontSize;
+                else
+                    ((MenuItem)item).FontSize = this.FontSize;
+                ((ToolStripMenuItem)item).ShortcutKeyDisplayString = ((ICustomizeItem)item).Shortcut.Accelerator.DisplayName;
             }
             // Same rule as AddItem: popups are silently ignored while drop-downs are disabled.
             if (item is MenuItem && ((MenuItem)item).DropDown.Items.Count > 0 && this.DisableDropDowns)
@@ -606,7 +623,7 @@ namespace LorneNex
             Dirty = false;
             columns = 1;
             shared = false;
-            Default = false;
+            _default = false;
             DefaultShortcut = new Shortcut();
             Items.Clear();
             GUID = "";
@@ -709,10 +726,13 @@ namespace LorneNex
                         this.Parse(menu);
 
                         // The imported menu gets a new GUID and is made unshared, so it does not
-                        // collide with the source menu. Its items are then serialized again with
-                        // pos set to their list index.
+                        // collide with the source menu. Parse set the column count and skin only in
+                        // the fields, so they are written into the new node here. Its items are then
+                        // serialized again with pos set to their list index.
                         GUID = String.Format("com.belbevel.Menu.{0}", XPersist.Login.GenerateUID());
                         this.shared = false;
+                        Columns = columns;
+                        Skin = skin;
                         IXMLDOMNode content = XmlMenu.selectSingleNode("content");
                         for (int i = 0; i < Items.Count; i++)
                         {
@@ -870,6 +890,7 @@ namespace LorneNex
                                 string tool = String.Format("{0}#{1}", XPersist.EnterpriseXref, ((ToolItem)item).GUID);
                                 Shortcut s = new Shortcut();
                                 s.Tool = tool;
+                                s.Read(x, xpath);
                                 ((ToolItem)item).Shortcut = s;
                             }
                         }
@@ -1019,6 +1040,7 @@ namespace LorneNex
                 if (node.nodeName != "toolsMenuList")
                 {
                     Items.Clear();
+                    this.unusedItems.Clear();
                 }
                 // "//menu" searches the whole document of the node, not only its children. Finding
                 // any menu element selects the structured branch below.
@@ -1429,6 +1451,7 @@ namespace LorneNex
             this.MouseTimer.Stop();
             dropReferenceIndex = null;
             Cursor = Cursors.Arrow;
+            scrollTimer.Enabled = false;
             this.Refresh();
         }
         #endregion
