@@ -186,8 +186,12 @@ namespace LorneNex
                 // reading this element.
                 name.text = this.Name;
 
+                IXMLDOMNode hidden = doc.createNode(DOMNodeType.NODE_ELEMENT, "hidden", "");
+                hidden.text = this.IsHidden.ToString().ToLower();
+
                 key.appendChild(id);
                 key.appendChild(name);
+                key.appendChild(hidden);
                 return key;
             }
             catch (Exception e)

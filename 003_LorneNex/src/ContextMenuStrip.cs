@@ -83,6 +83,7 @@ namespace LorneNex
             this.DragEnter += new DragEventHandler(OnDragEnter);
             this.DragOver += new DragEventHandler(OnDragOver);
             this.DragLeave += new EventHandler(OnDragLeave);
+            this.DragDrop += new DragEventHandler(OnDragDrop);
 
             BoundControl = null;
             BoundPoint = new Point(0, 0);
@@ -130,7 +131,8 @@ namespace LorneNex
 
             // The index is taken after that removal, so it refers to the list as it will look once
             // the item is reinserted.
-            int oldIndex = Items.IndexOf(boundItem);
+            // A point below the last row, over no item, counts as the end of the list.
+            int oldIndex = boundItem == null ? Items.Count : Items.IndexOf(boundItem);
 
             // Rows are treated as 22 pixels tall. A remainder of 0–1 or 12–21 counts as the lower
             // part of the row under the cursor, and the item goes after it. Otherwise it goes
@@ -188,6 +190,9 @@ namespace LorneNex
                 
                 Point clientPoint = this.PointToClient(new Point(e.X, e.Y));
                 ToolStripItem draggedItem = this.GetItemAt(clientPoint);
+                // Over padding or the empty space below the last row there is no edge to mark.
+                if (draggedItem == null)
+                    return;
                 int draggedIndex = Items.IndexOf(draggedItem);
                 int ySummation = 0;
                 int yTopRemainder = clientPoint.Y;
@@ -213,9 +218,12 @@ namespace LorneNex
                     offset = itemHeight;
                 }
 
-                Pen myPen  = new Pen(System.Drawing.Color.Blue, 3);
-                Console.WriteLine(string.Format("i= {0} Y={1} ySummation={2} offset={3} itemHeight={4} {5} {6}", draggedIndex, clientPoint.Y, ySummation, offset, itemHeight, draggedItem is Separator, draggedItem.Name));
-                CreateGraphics().DrawLine(myPen, draggedItem.ContentRectangle.Left, draggedItem.ContentRectangle.Top + ySummation - offset, draggedItem.ContentRectangle.Right, draggedItem.ContentRectangle.Top + ySummation - offset);
+                using (Pen myPen  = new Pen(System.Drawing.Color.Blue, 3))
+                using (Graphics graphics = CreateGraphics())
+                {
+                    Console.WriteLine(string.Format("i= {0} Y={1} ySummation={2} offset={3} itemHeight={4} {5} {6}", draggedIndex, clientPoint.Y, ySummation, offset, itemHeight, draggedItem is Separator, draggedItem.Name));
+                    graphics.DrawLine(myPen, draggedItem.ContentRectangle.Left, draggedItem.ContentRectangle.Top + ySummation - offset, draggedItem.ContentRectangle.Right, draggedItem.ContentRectangle.Top + ySummation - offset);
+                }
             }
             else
             {
@@ -365,11 +373,10 @@ namespace LorneNex
             try
             {
                 this.Items.Clear();
-                IXMLDOMNode menuNode = node.selectSingleNode("//menu");
+                IXMLDOMNode menuNode = node.nodeName == "menu" ? node : node.selectSingleNode("menu");
 
-                // With no menu element in the node's document, as in ListBox.Parse, the node is
-                // treated as a plain list of command and submenu elements. Any other child names
-                // are ignored.
+                // When the node is neither a menu nor holds one, the node is treated as a plain
+                // list of command and submenu elements. Any other child names are ignored.
                 if (menuNode == null)
                 {
                     foreach (IXMLDOMNode item in node.childNodes)
@@ -388,13 +395,14 @@ namespace LorneNex
                                 break;
                             case "submenu":
                                 MenuItem subItem = new MenuItem();
+                                // Submenus also pass the handler down to their own children, before
+                                // Parse builds them.
+                                subItem.SetClickEventHandler(clickHandler);
                                 subItem.Parse(item);
                                 Items.Add(subItem);
                                 if (clickHandler != null)
                                 {
                                     subItem.Click += clickHandler;
-                                    // Submenus also pass the handler down to their own children.
-                                    subItem.SetClickEventHandler(clickHandler);
                                 }
 
                                 break;
@@ -405,11 +413,11 @@ namespace LorneNex
                 {
                     // A saved menu without a guid attribute gets an empty ID, so Delete will not
                     // touch it.
-                    ID = (node.attributes.getNamedItem("guid") == null) ? "" : node.attributes.getNamedItem("guid").text;
+                    ID = (menuNode.attributes.getNamedItem("guid") == null) ? "" : menuNode.attributes.getNamedItem("guid").text;
                     IXmlObject doc = new XmlObjectClass();
 
                     //load content nodes
-                    foreach (IXMLDOMNode child in node.childNodes)
+                    foreach (IXMLDOMNode child in menuNode.childNodes)
                     {
                         switch (child.nodeName.ToLower())
                         {
@@ -427,7 +435,7 @@ namespace LorneNex
                                 Shared = shared;
                                 break;
                             case "content":
-                                ContentGUID = node.attributes.getNamedItem("guid").text;
+                                ContentGUID = (child.attributes.getNamedItem("guid") == null) ? "" : child.attributes.getNamedItem("guid").text;
                                 foreach (IXMLDOMNode contentNode in child.childNodes)
                                 {
                                     switch (contentNode.nodeName.ToLower())
@@ -473,6 +481,8 @@ namespace LorneNex
                                                 doc.nodeset = obj;
                                                 IXMLDOMNode singleMenu = ((IXMLDOMNodeList)doc.nodeset).get_item(0);
                                                 MenuItem item = new MenuItem();
+                                                // The handler is passed down before Parse builds the submenu's own items.
+                                                item.SetClickEventHandler(clickHandler);
                                                 item.Parse(singleMenu);
                                                 item.GUID = guid;
                                                 item.Position = position;
@@ -480,7 +490,6 @@ namespace LorneNex
                                                 if (clickHandler != null)
                                                 {
                                                     item.Click += clickHandler;
-                                                    item.SetClickEventHandler(clickHandler);
                                                 }
                                             }
                                             else

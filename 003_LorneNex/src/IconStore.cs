@@ -38,7 +38,8 @@ namespace LorneNex
                         // decoded as a bitmap.
                         if (url.EndsWith(".ico"))
                         {
-                            b = new System.Drawing.Icon(ms).ToBitmap();
+                            using (System.Drawing.Icon icon = new System.Drawing.Icon(ms))
+                                b = icon.ToBitmap();
                         }
                         else
                         {
@@ -63,7 +64,8 @@ namespace LorneNex
 
                             if (url.EndsWith(".ico"))
                             {
-                                b = new System.Drawing.Icon(stream).ToBitmap();
+                                using (System.Drawing.Icon icon = new System.Drawing.Icon(stream))
+                                    b = icon.ToBitmap();
                             }
                             else
                             {

@@ -73,6 +73,7 @@ namespace LorneNex
             Text = menuItem.Name;
             ID = menuItem.ID;
             GUID = menuItem.GUID;
+            SubmenuGUID = menuItem.SubmenuGUID;
             Name = menuItem.Name;
             Enabled = menuItem.Enabled;
             Checked = menuItem.Checked;
@@ -155,7 +156,8 @@ namespace LorneNex
                             case "useInMenu":
 
                                 bool useInMenu = true;
-                                Boolean.TryParse(child.text, out useInMenu);
+                                if (!Boolean.TryParse(child.text, out useInMenu))
+                                    useInMenu = true;
 
                                 UseInMenu = useInMenu;
 
@@ -187,7 +189,8 @@ namespace LorneNex
                     CanPopup = true;
 
                     bool useInMenu = true;
-                    Boolean.TryParse(node.selectSingleNode("useInMenu").text, out useInMenu);
+                    if (!Boolean.TryParse(node.selectSingleNode("useInMenu").text, out useInMenu))
+                        useInMenu = true;
                     UseInMenu = useInMenu;
 
                     IXMLDOMNode content = node.selectSingleNode("content");
@@ -266,6 +269,7 @@ namespace LorneNex
                                         IXMLDOMNode submenuNode = ((IXMLDOMNodeList)xml.nodeset)[0];
 
                                         MenuItem menuItem = new MenuItem();
+                                        menuItem.SetClickEventHandler(clickHandler);
                                         menuItem.Parse(submenuNode);
                                         menuItem.GUID = xrefguid;
                                         menuItem.Position = pos;
@@ -275,7 +279,6 @@ namespace LorneNex
                                         if (clickHandler != null)
                                         {
                                             menuItem.Click += clickHandler;
-                                            menuItem.SetClickEventHandler(clickHandler);
                                         }
                                     }
                                     else

@@ -142,9 +142,7 @@ namespace LorneNex
                 }
                 else
                 {
-                    MSXML2.IXMLDOMNode existingMenuGroupMenu = ((MSXML2.IXMLDOMNodeList)x.nodeset)[0].selectSingleNode(string.Format("settings/synapse/diagnosticApp/diagAppUI/modalityDefMenu/menu[@xref='#{0}']", Menu));
-
-                    if (existingMenuGroupMenu != null)
+                    foreach (MSXML2.IXMLDOMNode existingMenuGroupMenu in ((MSXML2.IXMLDOMNodeList)x.nodeset)[0].selectNodes(string.Format("settings/synapse/diagnosticApp/diagAppUI/modalityDefMenu/menu[@xref='#{0}']", Menu)))
                     {
                         MSXML2.IXMLDOMNode diagAppUINode = ((MSXML2.IXMLDOMNodeList)x.nodeset)[0].selectSingleNode("settings/synapse/diagnosticApp/diagAppUI");
                         MSXML2.IXMLDOMNode parentOfExisting = existingMenuGroupMenu.parentNode;

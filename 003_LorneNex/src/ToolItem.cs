@@ -153,7 +153,8 @@ namespace LorneNex
                     // Bitmap decoder instead of the Icon decoder.
                     if (url.EndsWith(".ico"))
                     {
-                        bitmap = new Icon(stream).ToBitmap();
+                        using (Icon icon = new Icon(stream))
+                            bitmap = icon.ToBitmap();
                     }
                     else
                     {
@@ -229,8 +230,7 @@ namespace LorneNex
         }
 
         /// <summary>
-        /// Writes a toolsMenu element with a newly generated guid, not this.GUID, so output is
-        /// different on each call. The child elements are appended empty, and parent is neither
+        /// Writes a toolsMenu element with this.GUID and the values Parse reads. Parent is neither
         /// used nor appended to.
         /// </summary>
         public IXMLDOMNode ToXML(FreeThreadedDOMDocument60 doc, IXMLDOMNode parent)
@@ -238,7 +238,7 @@ namespace LorneNex
             try
             {
                 IXMLDOMAttribute attribGUID = doc.createAttribute("guid");
-                attribGUID.text = XPersist.Login.GenerateUID();
+                attribGUID.text = this.GUID;
                 IXMLDOMNode menu = doc.createNode(DOMNodeType.NODE_ELEMENT, "toolsMenu", "");
                 menu.attributes.setNamedItem(attribGUID);
                 IXMLDOMNode displayText = doc.createNode(DOMNodeType.NODE_ELEMENT, "displayText", "");
@@ -247,6 +247,12 @@ namespace LorneNex
                 IXMLDOMNode accessControl = doc.createNode(DOMNodeType.NODE_ELEMENT, "accessControl", "");
                 IXMLDOMNode showMenu = doc.createNode(DOMNodeType.NODE_ELEMENT, "showMenu", "");
                 IXMLDOMNode urlName = doc.createNode(DOMNodeType.NODE_ELEMENT, "urlName", "");
+                displayText.text = this.displayText;
+                scriptName.text = this.scriptName;
+                displayFolder.text = this.displayFolder;
+                accessControl.text = this.accessControl;
+                showMenu.text = this.showMenu;
+                urlName.text = this.urlName;
                 menu.appendChild(displayText);
                 menu.appendChild(scriptName);
                 menu.appendChild(displayFolder);
@@ -264,10 +270,10 @@ namespace LorneNex
 
         public string ToJSON()
         {
-            // Doubled braces produce literal braces in the format string. Values are inserted
-            // without escaping, so a quote in Name or IconURL ends up in the output unchanged.
+            // Doubled braces produce literal braces in the format string. Name and IconURL are
+            // escaped, so a quote or backslash in them cannot break the output.
             string json = string.Format("{{id: \"{0}\", guid: \"{1}\", type: \"{2}\", name: \"{3}\", icon: \"{4}\", checked: {5}, disabled: {6}, submenu: \"{7}\", pos: {8}}}",
-                this.ID, this.GUID, "MenuItem", this.Name, this.IconURL, "false", "false", "", this.Position);
+                this.ID, this.GUID, "MenuItem", Json.Escape(this.Name), Json.Escape(this.IconURL), "false", "false", "", this.Position);
             return json;
         }
 
