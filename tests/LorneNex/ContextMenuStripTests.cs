@@ -14,11 +14,8 @@ namespace Tests.LorneNex
         [Fact]
         public void ReadsSavedMenuWithItemsInOrder()
         {
-            using (new TempStore())
+            using (Store())
             {
-                Localize.Initialize("Workstation");
-                foreach (IXMLDOMNode culture in ((IXMLDOMNodeList)XPersist.Factory.nodeset)[0].selectNodes("factorySettings/synapse/i18n/availableCulture"))
-                    new Lorne.Culture().Parse(culture);
                 var menu = new Lorne.ContextMenuStrip();
                 menu.Read(XPersist.URL, XPersist.Menu, "settings/synapse/diagnosticApp/diagAppUI/menu[@guid='com.belbevel.Menu.alice1']");
 
@@ -37,7 +34,7 @@ namespace Tests.LorneNex
         [Fact]
         public void ClickOnAnItemOfANestedSubmenuReachesTheHandler()
         {
-            using (var store = new TempStore())
+            using (var store = Store())
             {
                 Edit(store, "appByCode.xml", "</resources>", "<submenu guid='sub-tools'><id>Tools</id><useInMenu>true</useInMenu><content><name>Tools</name>"
                     + "<item guid='sub-tools-item0'><pos>0</pos><submenu xref='appByCode.xml#sub-measure'/></item></content></submenu></resources>");
@@ -58,7 +55,7 @@ namespace Tests.LorneNex
         [Fact]
         public void DropMovesAnItemAndDragOverEmptySpaceIsHarmless()
         {
-            using (new TempStore())
+            using (Store())
             using (var menu = new Strip())
             {
                 menu.Read(XPersist.URL, XPersist.Menu, "settings/synapse/diagnosticApp/diagAppUI/menu[@guid='com.belbevel.Menu.alice1']");
@@ -71,6 +68,16 @@ namespace Tests.LorneNex
             }
         }
 
+        /// A fresh store with the texts and cultures loaded, as the example loads them.
+        private static TempStore Store()
+        {
+            var store = new TempStore();
+            Localize.Initialize("Workstation");
+            foreach (IXMLDOMNode culture in ((IXMLDOMNodeList)XPersist.Factory.nodeset)[0].selectNodes("factorySettings/synapse/i18n/availableCulture"))
+                new Lorne.Culture().Parse(culture);
+            return store;
+        }
+
         private class Strip : Lorne.ContextMenuStrip
         {
             public Strip() : base(new System.ComponentModel.Container()) { }
@@ -78,7 +85,7 @@ namespace Tests.LorneNex
             public void Drag(bool drop, IDataObject data, int x, int y)
             {
                 System.Drawing.Point p = PointToScreen(new System.Drawing.Point(x, y));
-                var e = new DragEventArgs(data, 0, p.X, p.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
+                var e = new DragEventArgs(data, 0, p.X, p.Y, DragDropEffects.Copy, DragDropEffects.None);
                 if (drop) OnDragDrop(e); else OnDragOver(e);
             }
         }

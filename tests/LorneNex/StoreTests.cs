@@ -102,6 +102,22 @@ namespace Tests.LorneNex
             Modality.Delete(XPersist.Menu, "com.belbevel.Menu.alice2");
             XPersist.Commit(XPersist.Menu.GetTransaction());
             Assert.Empty(Modality.Read(XPersist.Menu, "com.belbevel.Menu.alice2"));
+
+            // Without a GUID every group of the menu goes.
+            new Modality { GUID = "sop-ct", Menu = "com.belbevel.Menu.alice1" }.Write(XPersist.Menu);
+            new Modality { Menu = "com.belbevel.Menu.alice1" }.Write(XPersist.Menu);
+            XPersist.Commit(XPersist.Menu.GetTransaction());
+            Assert.Empty(Modality.Read(XPersist.Menu, "com.belbevel.Menu.alice1"));
+        }
+
+        [Fact]
+        public void ToolItemWrittenToXmlParsesBackWithItsValues()
+        {
+            var tool = new ToolItem { GUID = "tool-notes", displayText = "Notes", scriptName = "notes.js", displayFolder = "Tools", accessControl = "all", showMenu = "y", urlName = "notes.html" };
+            var back = new ToolItem();
+            back.Parse(tool.ToXML(XPersist.doc, null));
+            Assert.Equal(("Notes", "notes.js", "Tools", "all", "y", "notes.html"),
+                (back.displayText, back.scriptName, back.displayFolder, back.accessControl, back.showMenu, back.urlName));
         }
 
         [Fact]
