@@ -991,6 +991,7 @@ namespace Customize.Common
             string id = "";
             string guid = "";
             string name = "";
+            string commandID = "";
             // Reserved keys come from the factory settings of the active culture; any entry whose
             // key ID and Ctrl, Alt and Shift flags all match is reported as taken.
             IXMLDOMNodeList sc = ((IXMLDOMNodeList)XPersist.Factory.nodeset).item[0].selectNodes($"factorySettings/synapse/i18n/availableCulture/code[.=\'{Localize.GetCulture()}\']/../reservedShortcut");
@@ -1063,8 +1064,8 @@ namespace Customize.Common
                                 co.nodeset = cnodeset;
                                 IXMLDOMNode cnode = ((IXMLDOMNodeList)co.nodeset).item[0];
 
-                                id = cnode.selectSingleNode("id").text;
-                                if (menuItem != null && menuItem.ID == id)
+                                commandID = cnode.selectSingleNode("id").text;
+                                if (menuItem != null && menuItem.ID == commandID)
                                 {
                                     // The stored binding belongs to the item being edited, so it
                                     // is not a clash.
@@ -1077,7 +1078,7 @@ namespace Customize.Common
                                 // If the in-memory shortcut list already gives this command a
                                 // different key, the stored binding is stale and is not treated as
                                 // a clash.
-                                if (item.ID == id && (item.Shortcut.Accelerator.ID != id || item.Shortcut.Accelerator.CtrlKey != ctrl || item.Shortcut.Accelerator.AltKey != alt || item.Shortcut.Accelerator.ShiftKey != shift))
+                                if (item.ID == commandID && (item.Shortcut.Accelerator.ID != id || item.Shortcut.Accelerator.CtrlKey != ctrl || item.Shortcut.Accelerator.AltKey != alt || item.Shortcut.Accelerator.ShiftKey != shift))
                                 {
                                     return null;
                                 }
