@@ -73,7 +73,8 @@ namespace Customize.Common
             }
             catch (Exception e)
             {
-                OnError(e, $"{Localize.Translate("Error_Localization")}: {XPersist.URL} \n {e.Message}");
+                // No handler can be subscribed to ErrorEvent yet, so the message is shown here.
+                MessageBox.Show($"{Localize.Translate("Error_Localization")}: {XPersist.URL} \n {e.Message}", "Error");
             }
         }
 
@@ -240,7 +241,7 @@ namespace Customize.Common
             System.Windows.Forms.MessageBoxManager.Unregister();
             if (ReloadMenus)
             {
-                GenericWindow.Reload();
+                GenericWindow?.Reload();
             }
         }
 
@@ -553,8 +554,8 @@ namespace Customize.Common
 
         public void NewMenu()
         {
-            // Each call adds the handler again, so after repeated NewMenu calls a selection change
-            // runs toolStripItem_Click several times.
+            // The handler is taken off first, so repeated NewMenu calls leave it attached once.
+            ContextMenu.SelectedIndexChanged -= toolStripItem_Click;
             ContextMenu.SelectedIndexChanged += toolStripItem_Click;
             ContextMenu.New();
             // Copies the empty first accelerator so that editing the new menu's shortcut cannot
@@ -813,8 +814,9 @@ namespace Customize.Common
                 if (saveAs)
                 {
                     // Only Save As checks the menu shortcut for clashes here; a plain save relies
-                    // on the check SetAccelerator already made.
-                    if (IsMenuAcceleratorUsed(ContextMenu.Shortcut.Accelerator, ContextMenu.GUID) != null)
+                    // on the check SetAccelerator already made. The copy is a new menu, so the
+                    // shortcut stored for this one counts too.
+                    if (IsMenuAcceleratorUsed(ContextMenu.Shortcut.Accelerator, "") != null)
                     {
                         throw new Exception($"{Localize.Translate("Text_Shortcut")} [{ContextMenu.Shortcut.Accelerator}] {Localize.Translate("Warning_ShortcutAlreadyUsedByMenu")}");
                     }
@@ -862,20 +864,19 @@ namespace Customize.Common
                             ((MenuItem)menuItem).FontSize = Settings.FontSize;
                         }
                     }
-
-                    // Raised once for every item in the loop, not once per save.
-                    OnFontChange();
                 }
 
-                GenericWindow.LoadSettings(Settings);
-                GenericWindow.LoadShortcuts(Shortcuts);
+                OnFontChange();
+
+                GenericWindow?.LoadSettings(Settings);
+                GenericWindow?.LoadShortcuts(Shortcuts);
                 var dirty = ContextMenu.Dirty;
                 OnContextMenuChange();
                 // Restores the dirty flag only when it was clean before, because the change
                 // handlers may mark the menu dirty while merely redrawing it; a menu that was
                 // already dirty keeps whatever value it has now.
                 ContextMenu.Dirty = !dirty ? dirty : ContextMenu.Dirty;
-                GenericWindow.ReloadSettings();
+                GenericWindow?.ReloadSettings();
                 ReloadMenus = true;
             };
 
@@ -909,14 +910,14 @@ namespace Customize.Common
                 ContextMenu.ReadShorcuts(
                     XPersist.Menu,
                     "settings/synapse/diagnosticApp/diagAppUI");
-                GenericWindow.LoadSettings(Settings);
-                GenericWindow.LoadShortcuts(Shortcuts);
+                GenericWindow?.LoadSettings(Settings);
+                GenericWindow?.LoadShortcuts(Shortcuts);
                 var dirty = ContextMenu.Dirty;
                 OnContextMenuChange();
                 // Same rule as in SaveSettings: a clean menu stays clean after the redraw, and a
                 // dirty one keeps its current flag.
                 ContextMenu.Dirty = !dirty ? dirty : ContextMenu.Dirty;
-                GenericWindow.ReloadShortcuts();
+                GenericWindow?.ReloadShortcuts();
             };
 
             try
@@ -945,8 +946,8 @@ namespace Customize.Common
                 ContextMenu.ReadShorcuts(
                     XPersist.Menu,
                     "settings/synapse/diagnosticApp/diagAppUI");
-                GenericWindow.LoadSettings(Settings);
-                GenericWindow.LoadShortcuts(Shortcuts);
+                GenericWindow?.LoadSettings(Settings);
+                GenericWindow?.LoadShortcuts(Shortcuts);
                 var dirty = ContextMenu.Dirty;
                 OnContextMenuChange();
                 // Same rule as in SaveSettings: redrawing the preview must not leave an unedited
@@ -1095,7 +1096,7 @@ namespace Customize.Common
 
         /// <summary>
         /// Finds a menu-bound shortcut in the user's settings for the current culture that has the
-        /// same key ID and modifiers. The menuGUID argument is not used in the lookup.
+        /// same key ID and modifiers. The shortcut of the menu menuGUID itself is skipped.
         /// </summary>
         public Accelerator IsMenuAcceleratorUsed(Accelerator accelerator, string menuGUID)
         {
@@ -1120,7 +1121,7 @@ namespace Customize.Common
                     {
                         string mxref = menu.attributes.getNamedItem("xref").text;
                         IXMLDOMNode key = n.selectSingleNode("key");
-                        if (key != null)
+                        if (key != null && mxref.Substring(mxref.IndexOf("#") + 1) != menuGUID)
                         {
                             object nodeset = XPersist.DocCache.Resolve(key);
                             XmlObject o = new XmlObject();
@@ -1282,9 +1283,8 @@ namespace Customize.Common
             // saved data and not from the user.
             if (!loadingMenu)
             {
-                // A clash is looked up only among shortcuts bound to menus in the current culture;
-                // the menu GUID is passed but not used in the lookup, so the menu's own saved
-                // shortcut also counts as a clash.
+                // A clash is looked up only among shortcuts bound to other menus in the current
+                // culture, so the menu's own saved shortcut can be picked again.
                 if (IsMenuAcceleratorUsed(accelerator, ContextMenu.GUID) == null)
                 {
                     ContextMenu.Dirty = true;
