@@ -720,10 +720,10 @@ namespace Customize
         {
             this.addButton.Enabled = true;
             int selectedIndex       = this.allCommandsListBox.IndexFromPoint(e.X, e.Y);
-            if (this.allCommandsListBox.SelectedIndex >= 0 && this.allCommandsListBox.SelectedIndex < this.allCommandsListBox.Items.Count &&
+            if (selectedIndex >= 0 && selectedIndex < this.allCommandsListBox.Items.Count &&
                 e.Clicks == 2 && e.Button == MouseButtons.Left)
             {
-                ToolStripItem item = (ToolStripItem) this.allCommandsListBox.Items[this.allCommandsListBox.SelectedIndex];
+                ToolStripItem item = (ToolStripItem) this.allCommandsListBox.Items[selectedIndex];
                 this.model.AddMenuItem(item);
             }
         }
