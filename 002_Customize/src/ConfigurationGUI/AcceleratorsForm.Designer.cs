@@ -397,6 +397,12 @@ namespace ConfigurationGUI
 
         private void acceleratorListBox_SelectedIndexChanged(object sender, System.EventArgs e)
         {
+            // With no item selected, e.g. once the list is emptied, there is nothing to show.
+            if (this.acceleratorListBox.SelectedItem == null)
+            {
+                return;
+            }
+
             for (int i = 0; i < this.hotKeyComboBox.Items.Count; i++)
             {
                 if (((LorneNex.Accelerator)this.hotKeyComboBox.Items[i]).ID == ((LorneNex.ICustomizeItem)this.acceleratorListBox.SelectedItem).Shortcut.Accelerator.ID &&
