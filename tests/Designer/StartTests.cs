@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Customize;
 using LorneNex;
@@ -17,6 +19,9 @@ namespace Tests.Designer
             using (var h = new DesignerHarness())
             {
                 Assert.Empty(h.Messages);
+                // The model is loaded on the designer's own thread, which registers the preview window.
+                Assert.Equal(AppDomain.GetCurrentThreadId().ToString(), typeof(ConfigurationGUI.Model.GenericWindow)
+                    .GetField("threadID", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(h.Model.GenericWindow));
                 Assert.Equal("MeasureAngle,FlipHorizontal,Invert,MeasureLength,MeasureMenu,Pan,Reset,Rotate,Annotate,ZoomIn,ZoomOut",
                     string.Join(",", h.Field<ListBox>("allCommandsListBox").Items.Cast<ICustomizeItem>().Select(i => i.ID)));
                 // The hidden F10 is left out; the first entry is "no shortcut".

@@ -216,9 +216,9 @@ namespace Customize
         {
             base.OnCreateControl();
 
-            // The worker only marshals back to the UI thread with Invoke, so InitializeModel runs
-            // on the UI thread once it pumps messages, after the window handle exists, which
-            // model.Initialize needs.
+            // The worker only marshals back to the UI thread with BeginInvoke, so InitializeModel
+            // runs on the UI thread once it pumps messages, after the window handle exists, which
+            // model.Initialize needs. (Mono runs an Invoke made this early on the worker itself.)
             BackgroundWorker asyncLoadBackgroundWorker = new BackgroundWorker();
             asyncLoadBackgroundWorker.DoWork += new DoWorkEventHandler(this.InitializeModelAsync);
             asyncLoadBackgroundWorker.RunWorkerAsync();
@@ -231,7 +231,7 @@ namespace Customize
 
         private void InitializeModelAsync(object sender, DoWorkEventArgs e)
         {
-            this.Invoke(new InitializeModelDelegate(this.InitializeModel));
+            this.BeginInvoke(new InitializeModelDelegate(this.InitializeModel));
         }
 
         private delegate void InitializeModelDelegate();
