@@ -50,7 +50,7 @@ namespace Tests
         /// <summary>Writes EnterpriseConfig.xml for the temporary store where the model reads it, as the start script does.</summary>
         private void WriteEnterpriseConfig()
         {
-            string source = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../002_Customize/src/Customize/Common/CustomizeModel.cs"));
+            string source = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../Customize/src/Customize/Common/CustomizeModel.cs"));
             string relative = Regex.Match(source, @"@""(\\[^""]*EnterpriseConfig\.xml)""").Groups[1].Value.Replace('\\', '/');
             string path = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + relative;
             Directory.CreateDirectory(Path.GetDirectoryName(path));
