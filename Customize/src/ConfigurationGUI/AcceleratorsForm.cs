@@ -746,7 +746,6 @@ namespace ConfigurationGUI
             this.toolStripProgressBar1.Value = 0;
             this.toolStripStatusLabel1.Text = "";
             this.acceleratorListBox.Refresh();
-            int count = this.acceleratorListBox.Items.Count;
             this.saveShorcutsButton.Enabled = false;
             this.discardButton.Enabled = true;
 
