@@ -700,9 +700,6 @@ namespace ConfigurationGUI
             this.altCheckBox.Enabled = false;
             this.ctrlCheckBox.Enabled = false;
             this.shiftCheckBox.Enabled = false;
-            this.altCheckBox.Enabled = false;
-            this.ctrlCheckBox.Enabled = false;
-            this.shiftCheckBox.Enabled = false;
             this.toolStripProgressBar1.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
             this.toolStripStatusLabel1.ForeColor = System.Drawing.Color.Black;
             this.toolStripProgressBar1.Visible = true;
@@ -714,9 +711,6 @@ namespace ConfigurationGUI
         {
             this.saveShorcutsButton.Enabled = false;
             this.discardButton.Enabled = false;
-            this.altCheckBox.Enabled = false;
-            this.ctrlCheckBox.Enabled = false;
-            this.shiftCheckBox.Enabled = false;
             this.altCheckBox.Enabled = false;
             this.ctrlCheckBox.Enabled = false;
             this.shiftCheckBox.Enabled = false;
@@ -749,9 +743,6 @@ namespace ConfigurationGUI
             this.saveShorcutsButton.Enabled = false;
             this.discardButton.Enabled = true;
 
-            this.altCheckBox.Enabled = true;
-            this.ctrlCheckBox.Enabled = true;
-            this.shiftCheckBox.Enabled = true;
             this.altCheckBox.Enabled = true;
             this.ctrlCheckBox.Enabled = true;
             this.shiftCheckBox.Enabled = true;
