@@ -121,7 +121,7 @@ namespace Tests.Designer
                 Assert.Equal("Ctrl+F4", Key("Pan").DisplayName);
 
                 C<Button>("saveShorcutsButton").PerformClick();
-                h.Pump(() => C<Button>("cancelButton").Enabled);
+                h.Pump(() => C<Button>("discardButton").Enabled);
                 XElement[] stored = XDocument.Parse(h.Store.Read("users/alice.xml")).Descendants("shortcut").ToArray();
                 XElement pan = stored.Single(s => (string)s.Element("command")?.Attribute("xref") == "appByCode.xml#cmd-pan");
                 Assert.Equal("factory.xml#culture-en-US enterprise.xml#com.belbevel.Key.vkF4 false true false",
@@ -131,8 +131,8 @@ namespace Tests.Designer
                 Assert.Single(stored, s => (string)s.Element("command")?.Attribute("xref") == "appByCode.xml#cmd-print");
 
                 Pick("MeasureAngle", "vkF7");
-                C<Button>("cancelButton").PerformClick();
-                h.Pump(() => C<Button>("cancelButton").Enabled);
+                C<Button>("discardButton").PerformClick();
+                h.Pump(() => C<Button>("discardButton").Enabled);
                 Assert.Null(Key("MeasureAngle").ID);
                 Assert.Equal("Ctrl+F4", Key("Pan").DisplayName);
                 Assert.Single(h.Model.Shortcuts.Items.Cast<ICustomizeItem>(), i => i.ID == "Print");

@@ -203,7 +203,7 @@ namespace ConfigurationGUI
             //
             this.discardButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.discardButton.Location = new System.Drawing.Point(875, 670);
-            this.discardButton.Name = "cancelButton";
+            this.discardButton.Name = "discardButton";
             this.discardButton.Size = new System.Drawing.Size(73, 23);
             this.discardButton.TabIndex = 17;
             this.discardButton.UseVisualStyleBackColor = true;
