@@ -410,10 +410,10 @@ namespace ConfigurationGUI
                 {
                     bool isFactory = ((LorneNex.ICustomizeItem)this.acceleratorListBox.SelectedItem).Shortcut.Accelerator.IsFactory;
                     bool buttonState = this.saveShorcutsButton.Enabled;
-                    this.altCheckBox.Enabled = (isFactory || this.hotKeyComboBox.SelectedIndex == 0) ? false : true;
-                    this.ctrlCheckBox.Enabled = (isFactory || this.hotKeyComboBox.SelectedIndex == 0) ? false : true;
-                    this.shiftCheckBox.Enabled = (isFactory || this.hotKeyComboBox.SelectedIndex == 0) ? false : true;
-                    this.hotKeyComboBox.Enabled = (isFactory) ? false : true;
+                    this.altCheckBox.Enabled = !(isFactory || this.hotKeyComboBox.SelectedIndex == 0);
+                    this.ctrlCheckBox.Enabled = !(isFactory || this.hotKeyComboBox.SelectedIndex == 0);
+                    this.shiftCheckBox.Enabled = !(isFactory || this.hotKeyComboBox.SelectedIndex == 0);
+                    this.hotKeyComboBox.Enabled = !isFactory;
 
                     if (isFactory)
                     {
