@@ -475,13 +475,13 @@ namespace ConfigurationGUI
 
             LorneNex.Accelerator accelerator = !this.loadingAccelerator
                                               ? this.model.IsCommandAcceleratorUsed((LorneNex.ICustomizeItem)this.acceleratorListBox.SelectedItem,
-                                                                                    new LorneNex.Accelerator((LorneNex.Accelerator)((ComboBox)sender).Items[i] == null
+                                                                                    new LorneNex.Accelerator(((ComboBox)sender).Items[i] == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)((ComboBox)sender).Items[i]).ID,
-                                                                                                            (LorneNex.Accelerator)((ComboBox)sender).Items[i] == null
+                                                                                                            ((ComboBox)sender).Items[i] == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)((ComboBox)sender).Items[i]).GUID,
-                                                                                                            (LorneNex.Accelerator)((ComboBox)sender).Items[i] == null
+                                                                                                            ((ComboBox)sender).Items[i] == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)((ComboBox)sender).Items[i]).Name,
                                                                                                             this.ctrlCheckBox.Checked,
@@ -531,13 +531,13 @@ namespace ConfigurationGUI
 
             LorneNex.Accelerator accelerator = !this.loadingAccelerator
                                               ? this.model.IsCommandAcceleratorUsed((LorneNex.ICustomizeItem)this.acceleratorListBox.SelectedItem,
-                                                                                    new LorneNex.Accelerator((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem == null
+                                                                                    new LorneNex.Accelerator(this.hotKeyComboBox.SelectedItem == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem).ID,
-                                                                                                            (LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem == null
+                                                                                                            this.hotKeyComboBox.SelectedItem == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem).GUID,
-                                                                                                            (LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem == null
+                                                                                                            this.hotKeyComboBox.SelectedItem == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem).Name,
                                                                                                             this.ctrlCheckBox.Checked,
@@ -588,13 +588,13 @@ namespace ConfigurationGUI
 
             LorneNex.Accelerator accelerator = !this.loadingAccelerator
                                               ? this.model.IsCommandAcceleratorUsed((LorneNex.ICustomizeItem)this.acceleratorListBox.SelectedItem,
-                                                                                    new LorneNex.Accelerator((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem == null
+                                                                                    new LorneNex.Accelerator(this.hotKeyComboBox.SelectedItem == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem).ID,
-                                                                                                            (LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem == null
+                                                                                                            this.hotKeyComboBox.SelectedItem == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem).GUID,
-                                                                                                            (LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem == null
+                                                                                                            this.hotKeyComboBox.SelectedItem == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem).Name,
                                                                                                             ((CheckBox)sender).Checked,
@@ -645,13 +645,13 @@ namespace ConfigurationGUI
 
             LorneNex.Accelerator accelerator = !this.loadingAccelerator
                                               ? this.model.IsCommandAcceleratorUsed((LorneNex.ICustomizeItem)this.acceleratorListBox.SelectedItem,
-                                                                                    new LorneNex.Accelerator((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem == null
+                                                                                    new LorneNex.Accelerator(this.hotKeyComboBox.SelectedItem == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem).ID,
-                                                                                                            (LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem == null
+                                                                                                            this.hotKeyComboBox.SelectedItem == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem).GUID,
-                                                                                                            (LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem == null
+                                                                                                            this.hotKeyComboBox.SelectedItem == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem).Name,
                                                                                                             this.ctrlCheckBox.Checked,
