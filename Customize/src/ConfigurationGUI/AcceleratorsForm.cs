@@ -324,18 +324,18 @@ namespace ConfigurationGUI
         #region Event Handlers
         public void OnSelectAccelerator(object sender, Customize.Events.MenuItemEventArgs args)
         {
-            LorneNex.ICustomizeItem i = (LorneNex.ICustomizeItem)args.Item;
+            LorneNex.ICustomizeItem item = (LorneNex.ICustomizeItem)args.Item;
 
-            if (i != null)
+            if (item != null)
             {
                 this.hotKeyComboBox.Enabled = true;
                 this.altCheckBox.Enabled = true;
                 this.ctrlCheckBox.Enabled = true;
                 this.shiftCheckBox.Enabled = true;
-                this.hotKeyComboBox.Text = i.Shortcut.Accelerator.HotKey;
-                this.altCheckBox.Checked = i.Shortcut.Accelerator.AltKey;
-                this.ctrlCheckBox.Checked = i.Shortcut.Accelerator.CtrlKey;
-                this.shiftCheckBox.Checked = i.Shortcut.Accelerator.ShiftKey;
+                this.hotKeyComboBox.Text = item.Shortcut.Accelerator.HotKey;
+                this.altCheckBox.Checked = item.Shortcut.Accelerator.AltKey;
+                this.ctrlCheckBox.Checked = item.Shortcut.Accelerator.CtrlKey;
+                this.shiftCheckBox.Checked = item.Shortcut.Accelerator.ShiftKey;
             }
         }
 
