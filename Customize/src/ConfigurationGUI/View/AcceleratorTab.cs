@@ -44,9 +44,9 @@ namespace ConfigurationGUI.View
         {
             this.SuspendLayout();
             // 
-            // ToolbarDesigner
+            // AcceleratorTab
             // 
-            this.Name = "ToolbarDesigner";
+            this.Name = "AcceleratorTab";
             this.Size = new System.Drawing.Size(707, 432);
             this.ResumeLayout(false);
         }
