@@ -25,7 +25,6 @@ namespace Configuration
             // for the life of the process.
             mutex = new Mutex(true, "ConfigurationGUI", out createdNew);
 
-            //If a duplicate mutex was created, exit before
             if (!createdNew)
             {
                 // A second instance exits quietly without bringing the first one forward.
