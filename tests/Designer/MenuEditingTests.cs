@@ -133,7 +133,7 @@ namespace Tests.Designer
             Assert.Equal(("F6", "F6"), (h.Find<ComboBox>("hotKeyComboBox").Text, h.Model.ContextMenu.Shortcut.Accelerator.DisplayName));
         }
 
-        /// The rule behind the shortcut job: a clash needs the same key and the same modifiers.
+        /// The rule behind that refusal: a clash needs the same key and the same modifiers.
         [Fact]
         public void MenuShortcutClashNeedsTheSameKeyAndModifiers()
         {

@@ -17,7 +17,7 @@ namespace Tests.Designer
 
         static ToolStripItem Tool(DesignerHarness h, string name) => h.Find<ToolStrip>("toolStrip1").Items.Find(name, true).First();
 
-        /// Job 10: Show Preview sends the settings, the shortcuts and the current menu to the command manager, then shows it.
+        /// Show Preview sends the settings, the shortcuts and the current menu to the command manager, then shows it.
         [Fact]
         public void PreviewSendsSettingsShortcutsAndMenuThenShowsIt()
         {
@@ -61,7 +61,7 @@ namespace Tests.Designer
             if (error != null) throw error;
         }
 
-        /// Job 11: Ok writes the preferences to the user's document and the menu's font follows; Cancel only hides.
+        /// Ok writes the preferences to the user's document and the menu's font follows; Cancel only hides.
         [Fact]
         public void PreferencesOkWritesTheUserDocumentAndCancelHides()
         {
@@ -92,7 +92,7 @@ namespace Tests.Designer
             }
         }
 
-        /// Job 12: the Shortcuts tab refuses a clash, Ok writes the shortcuts to the store, Discard brings back the stored ones.
+        /// The Shortcuts tab refuses a clash, Ok writes the shortcuts to the store, Discard brings back the stored ones.
         [Fact]
         public void ShortcutsTabRefusesClashesOkWritesAndDiscardReloads()
         {
@@ -139,7 +139,7 @@ namespace Tests.Designer
             }
         }
 
-        /// The clash rules those jobs rest on: reserved for the culture (F1, Ctrl+A) or held by another command
+        /// The clash rules behind those tests: reserved for the culture (F1, Ctrl+A) or held by another command
         /// (in the list, or stored for the hidden Print) is refused; other modifiers and the command's own key are free.
         [Fact]
         public void CommandShortcutClashes()

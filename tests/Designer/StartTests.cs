@@ -12,7 +12,7 @@ namespace Tests.Designer
 {
     public class StartTests
     {
-        /// Job 1: the load events of Initialize fill the designer from the store.
+        /// The load events of Initialize fill the designer from the store.
         [Fact]
         public void StartFillsTheDesignerFromTheStore()
         {
