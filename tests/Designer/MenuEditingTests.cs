@@ -3,7 +3,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Xml.XPath;
-using Customize;
 using LorneNex;
 using PresentationControls;
 using Xunit;
