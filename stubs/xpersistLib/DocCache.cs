@@ -115,10 +115,10 @@ namespace Interop.xpersistLib
             XmlDocument result = new XmlDocument();
             XmlElement list = result.CreateElement("list");
             result.AppendChild(list);
-            string users = System.IO.Path.Combine(new Uri(url).LocalPath, "users");
+            string users = Path.Combine(new Uri(url).LocalPath, "users");
             foreach (string file in Directory.GetFiles(users, "*.xml").OrderBy(f => f))
             {
-                string document = $"users/{System.IO.Path.GetFileName(file)}";
+                string document = $"users/{Path.GetFileName(file)}";
                 Transaction t = Entry(new Uri(new Uri(url), document).AbsoluteUri);
                 foreach (XmlNode menu in t.Document.SelectNodes("/*/settings/synapse/diagnosticApp/diagAppUI/menu[normalize-space(shareWithOthers)='true']"))
                 {
