@@ -96,14 +96,14 @@ namespace PresentationControls
         {
             e.DrawBackground();
             bool edit = e.Index < 0 || (e.State & DrawItemState.ComboBoxEdit) != 0;
-            Rectangle text = e.Bounds;
+            Rectangle textBounds = e.Bounds;
             if (!edit)
             {
                 Rectangle box = new Rectangle(e.Bounds.Left + 1, e.Bounds.Top + (e.Bounds.Height - 13) / 2, 13, 13);
                 ControlPaint.DrawCheckBox(e.Graphics, box, checkedItems.Contains(Items[e.Index]) ? ButtonState.Checked | ButtonState.Flat : ButtonState.Flat);
-                text = new Rectangle(box.Right + 3, e.Bounds.Top, e.Bounds.Width - box.Right - 3, e.Bounds.Height);
+                textBounds = new Rectangle(box.Right + 3, e.Bounds.Top, e.Bounds.Width - box.Right - 3, e.Bounds.Height);
             }
-            TextRenderer.DrawText(e.Graphics, edit ? ToString() : GetItemText(Items[e.Index]), e.Font, text, e.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+            TextRenderer.DrawText(e.Graphics, edit ? ToString() : GetItemText(Items[e.Index]), e.Font, textBounds, e.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             e.DrawFocusRectangle();
         }
 
