@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Customize;
 using LorneNex;
 using PresentationControls;
 using Xunit;
@@ -12,7 +11,7 @@ namespace Tests.Designer
 {
     public class StartTests
     {
-        /// Job 1: the load events of Initialize fill the designer from the store.
+        /// The load events of Initialize fill the designer from the store.
         [Fact]
         public void StartFillsTheDesignerFromTheStore()
         {

@@ -203,7 +203,7 @@ namespace ConfigurationGUI
             //
             this.discardButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.discardButton.Location = new System.Drawing.Point(875, 670);
-            this.discardButton.Name = "cancelButton";
+            this.discardButton.Name = "discardButton";
             this.discardButton.Size = new System.Drawing.Size(73, 23);
             this.discardButton.TabIndex = 17;
             this.discardButton.UseVisualStyleBackColor = true;
@@ -324,18 +324,18 @@ namespace ConfigurationGUI
         #region Event Handlers
         public void OnSelectAccelerator(object sender, Customize.Events.MenuItemEventArgs args)
         {
-            LorneNex.ICustomizeItem i = (LorneNex.ICustomizeItem)args.Item;
+            LorneNex.ICustomizeItem item = (LorneNex.ICustomizeItem)args.Item;
 
-            if (i != null)
+            if (item != null)
             {
                 this.hotKeyComboBox.Enabled = true;
                 this.altCheckBox.Enabled = true;
                 this.ctrlCheckBox.Enabled = true;
                 this.shiftCheckBox.Enabled = true;
-                this.hotKeyComboBox.Text = i.Shortcut.Accelerator.HotKey;
-                this.altCheckBox.Checked = i.Shortcut.Accelerator.AltKey;
-                this.ctrlCheckBox.Checked = i.Shortcut.Accelerator.CtrlKey;
-                this.shiftCheckBox.Checked = i.Shortcut.Accelerator.ShiftKey;
+                this.hotKeyComboBox.Text = item.Shortcut.Accelerator.HotKey;
+                this.altCheckBox.Checked = item.Shortcut.Accelerator.AltKey;
+                this.ctrlCheckBox.Checked = item.Shortcut.Accelerator.CtrlKey;
+                this.shiftCheckBox.Checked = item.Shortcut.Accelerator.ShiftKey;
             }
         }
 
@@ -410,10 +410,10 @@ namespace ConfigurationGUI
                 {
                     bool isFactory = ((LorneNex.ICustomizeItem)this.acceleratorListBox.SelectedItem).Shortcut.Accelerator.IsFactory;
                     bool buttonState = this.saveShorcutsButton.Enabled;
-                    this.altCheckBox.Enabled = (isFactory || this.hotKeyComboBox.SelectedIndex == 0) ? false : true;
-                    this.ctrlCheckBox.Enabled = (isFactory || this.hotKeyComboBox.SelectedIndex == 0) ? false : true;
-                    this.shiftCheckBox.Enabled = (isFactory || this.hotKeyComboBox.SelectedIndex == 0) ? false : true;
-                    this.hotKeyComboBox.Enabled = (isFactory) ? false : true;
+                    this.altCheckBox.Enabled = !(isFactory || this.hotKeyComboBox.SelectedIndex == 0);
+                    this.ctrlCheckBox.Enabled = !(isFactory || this.hotKeyComboBox.SelectedIndex == 0);
+                    this.shiftCheckBox.Enabled = !(isFactory || this.hotKeyComboBox.SelectedIndex == 0);
+                    this.hotKeyComboBox.Enabled = !isFactory;
 
                     if (isFactory)
                     {
@@ -475,13 +475,13 @@ namespace ConfigurationGUI
 
             LorneNex.Accelerator accelerator = !this.loadingAccelerator
                                               ? this.model.IsCommandAcceleratorUsed((LorneNex.ICustomizeItem)this.acceleratorListBox.SelectedItem,
-                                                                                    new LorneNex.Accelerator((LorneNex.Accelerator)((ComboBox)sender).Items[i] == null
+                                                                                    new LorneNex.Accelerator(((ComboBox)sender).Items[i] == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)((ComboBox)sender).Items[i]).ID,
-                                                                                                            (LorneNex.Accelerator)((ComboBox)sender).Items[i] == null
+                                                                                                            ((ComboBox)sender).Items[i] == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)((ComboBox)sender).Items[i]).GUID,
-                                                                                                            (LorneNex.Accelerator)((ComboBox)sender).Items[i] == null
+                                                                                                            ((ComboBox)sender).Items[i] == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)((ComboBox)sender).Items[i]).Name,
                                                                                                             this.ctrlCheckBox.Checked,
@@ -531,13 +531,13 @@ namespace ConfigurationGUI
 
             LorneNex.Accelerator accelerator = !this.loadingAccelerator
                                               ? this.model.IsCommandAcceleratorUsed((LorneNex.ICustomizeItem)this.acceleratorListBox.SelectedItem,
-                                                                                    new LorneNex.Accelerator((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem == null
+                                                                                    new LorneNex.Accelerator(this.hotKeyComboBox.SelectedItem == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem).ID,
-                                                                                                            (LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem == null
+                                                                                                            this.hotKeyComboBox.SelectedItem == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem).GUID,
-                                                                                                            (LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem == null
+                                                                                                            this.hotKeyComboBox.SelectedItem == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem).Name,
                                                                                                             this.ctrlCheckBox.Checked,
@@ -588,13 +588,13 @@ namespace ConfigurationGUI
 
             LorneNex.Accelerator accelerator = !this.loadingAccelerator
                                               ? this.model.IsCommandAcceleratorUsed((LorneNex.ICustomizeItem)this.acceleratorListBox.SelectedItem,
-                                                                                    new LorneNex.Accelerator((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem == null
+                                                                                    new LorneNex.Accelerator(this.hotKeyComboBox.SelectedItem == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem).ID,
-                                                                                                            (LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem == null
+                                                                                                            this.hotKeyComboBox.SelectedItem == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem).GUID,
-                                                                                                            (LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem == null
+                                                                                                            this.hotKeyComboBox.SelectedItem == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem).Name,
                                                                                                             ((CheckBox)sender).Checked,
@@ -645,13 +645,13 @@ namespace ConfigurationGUI
 
             LorneNex.Accelerator accelerator = !this.loadingAccelerator
                                               ? this.model.IsCommandAcceleratorUsed((LorneNex.ICustomizeItem)this.acceleratorListBox.SelectedItem,
-                                                                                    new LorneNex.Accelerator((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem == null
+                                                                                    new LorneNex.Accelerator(this.hotKeyComboBox.SelectedItem == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem).ID,
-                                                                                                            (LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem == null
+                                                                                                            this.hotKeyComboBox.SelectedItem == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem).GUID,
-                                                                                                            (LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem == null
+                                                                                                            this.hotKeyComboBox.SelectedItem == null
                                                                                                             ? ""
                                                                                                             : ((LorneNex.Accelerator)this.hotKeyComboBox.SelectedItem).Name,
                                                                                                             this.ctrlCheckBox.Checked,
@@ -700,9 +700,6 @@ namespace ConfigurationGUI
             this.altCheckBox.Enabled = false;
             this.ctrlCheckBox.Enabled = false;
             this.shiftCheckBox.Enabled = false;
-            this.altCheckBox.Enabled = false;
-            this.ctrlCheckBox.Enabled = false;
-            this.shiftCheckBox.Enabled = false;
             this.toolStripProgressBar1.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
             this.toolStripStatusLabel1.ForeColor = System.Drawing.Color.Black;
             this.toolStripProgressBar1.Visible = true;
@@ -714,9 +711,6 @@ namespace ConfigurationGUI
         {
             this.saveShorcutsButton.Enabled = false;
             this.discardButton.Enabled = false;
-            this.altCheckBox.Enabled = false;
-            this.ctrlCheckBox.Enabled = false;
-            this.shiftCheckBox.Enabled = false;
             this.altCheckBox.Enabled = false;
             this.ctrlCheckBox.Enabled = false;
             this.shiftCheckBox.Enabled = false;
@@ -746,13 +740,9 @@ namespace ConfigurationGUI
             this.toolStripProgressBar1.Value = 0;
             this.toolStripStatusLabel1.Text = "";
             this.acceleratorListBox.Refresh();
-            int count = this.acceleratorListBox.Items.Count;
             this.saveShorcutsButton.Enabled = false;
             this.discardButton.Enabled = true;
 
-            this.altCheckBox.Enabled = true;
-            this.ctrlCheckBox.Enabled = true;
-            this.shiftCheckBox.Enabled = true;
             this.altCheckBox.Enabled = true;
             this.ctrlCheckBox.Enabled = true;
             this.shiftCheckBox.Enabled = true;
