@@ -172,8 +172,8 @@ namespace Customize
 
             InitializeComponent();
 
-			this.hotKeyComboBox.DisplayMember       += "Name";
-			this.hotKeyComboBox.ValueMember         += "ID";
+			this.hotKeyComboBox.DisplayMember       = "Name";
+			this.hotKeyComboBox.ValueMember         = "ID";
 
 			this.allCommandsListBox.DisplayMember	= "DisplayName";
 
