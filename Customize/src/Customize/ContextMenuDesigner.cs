@@ -730,8 +730,8 @@ namespace Customize
 
         private void allCommandsListBox_KeyDown(object sender, KeyEventArgs e)
         {
-            // KeyValue 13 is Enter, which adds the selected command, matching the add button.
-            if (e.KeyValue == 13 && this.allCommandsListBox.SelectedIndex >= 0 && this.allCommandsListBox.SelectedIndex < this.allCommandsListBox.Items.Count)
+            // Enter adds the selected command, matching the add button.
+            if (e.KeyCode == Keys.Enter && this.allCommandsListBox.SelectedIndex >= 0 && this.allCommandsListBox.SelectedIndex < this.allCommandsListBox.Items.Count)
             {
                 ToolStripItem item = (ToolStripItem) this.allCommandsListBox.Items[this.allCommandsListBox.SelectedIndex];
                 this.model.AddMenuItem(item);
@@ -740,9 +740,9 @@ namespace Customize
 
         private void allCommandsListBox_KeyUp(object sender, KeyEventArgs e)
         {
-            // 38, 40, 33 and 34 are Up, Down, Page Up and Page Down. After keyboard navigation the
+            // Up, Down, Page Up and Page Down: after keyboard navigation the
             // selection handler is re-run so the context menu selection follows.
-            if (   e.KeyValue == 38 || e.KeyValue == 40 || e.KeyValue == 33 || e.KeyValue == 34)
+            if (   e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.PageUp || e.KeyCode == Keys.PageDown)
             {
                 if (this.allCommandsListBox.SelectedIndex >= 0 && this.allCommandsListBox.SelectedIndex < this.allCommandsListBox.Items.Count)
                 {
