@@ -587,10 +587,8 @@ namespace Customize
         {
             if (args.Accelerators != null)
             {
-                foreach (Object obj in args.Accelerators)
+                foreach (Accelerator item in args.Accelerators)
                 {
-                    Accelerator item = (Accelerator)obj;
-
                     // Hidden accelerators are never offered. When any remain, the first one is
                     // selected.
                     if (!item.IsHidden)
