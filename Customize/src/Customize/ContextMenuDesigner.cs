@@ -781,7 +781,7 @@ namespace Customize
         private void contextMenuNameTextBox_TextChanged(object sender, EventArgs e)
         {
             String previousString = ((TextBox)sender).Text;
-            int previousStarIndex = ((TextBox)sender).SelectionStart;
+            int previousSelectionStart = ((TextBox)sender).SelectionStart;
 
             ((TextBox)sender).Text = this.model.ValidateMenuName(((TextBox)sender).Text);
             this.model.SetMenuName(((TextBox)sender).Text);
@@ -791,7 +791,7 @@ namespace Customize
             // at 5 becomes 4, and a caret at 0 stays at 0.
             if (previousString != ((TextBox)sender).Text)
             {
-                ((TextBox)sender).SelectionStart = (previousStarIndex <= 0) ? 0 : (previousStarIndex = previousStarIndex - 1);
+                ((TextBox)sender).SelectionStart = (previousSelectionStart <= 0) ? 0 : previousSelectionStart - 1;
             }
         }
 
