@@ -660,7 +660,7 @@ namespace Customize
            this.model.AddSeperator();
         }
 
-        private void removeButton_Click_1(object sender, EventArgs e)
+        private void removeButton_Click(object sender, EventArgs e)
         {
             this.model.RemoveSelectedMenuItem();
         }
@@ -847,7 +847,7 @@ namespace Customize
             this.Refresh();
         }
 
-        private void modalityComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        private void modalityComboBox_CheckBoxCheckedChanged(object sender, EventArgs e)
         {
             List<object> selection = this.modalityComboBox.GetCheckedItems();
 
@@ -1376,7 +1376,7 @@ namespace Customize
             this.removeButton.Size = new Size(115, 23);
             this.removeButton.TabIndex = 6;
             this.removeButton.UseVisualStyleBackColor = true;
-            this.removeButton.Click += new System.EventHandler(this.removeButton_Click_1);
+            this.removeButton.Click += new System.EventHandler(this.removeButton_Click);
             // 
             // contextMenuGroupBox
             // 
@@ -1436,7 +1436,7 @@ namespace Customize
             this.modalityComboBox.Name = "modalityComboBox";
             this.modalityComboBox.Size = new Size(185, 20);
             this.modalityComboBox.TabIndex = 13;
-            this.modalityComboBox.CheckBoxCheckedChanged += new System.EventHandler(this.modalityComboBox_SelectedIndexChanged);
+            this.modalityComboBox.CheckBoxCheckedChanged += new System.EventHandler(this.modalityComboBox_CheckBoxCheckedChanged);
             // 
             // PublicCheckBox
             // 
