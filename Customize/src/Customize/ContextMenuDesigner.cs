@@ -67,7 +67,7 @@ namespace Customize
         private ToolTip acceleratorMenuItemToolTip;
         private ToolTip acceleratorMenuItemIDToolTip;
         private TabPage tabPage1;
-        private AcceleratorTab tabPage2;
+        private AcceleratorTab acceleratorTab;
         private Button importButton;
         private GroupBox PublicContextMenuGroupBox;
         private ComboBox publicContextMenusComboBox;
@@ -330,7 +330,7 @@ namespace Customize
             this.menuItemIdLabel.Text               = String.Format("{0}:", Localize.Translate("Text_ID"));
             this.menuItemLabel.Text                 = String.Format("{0}", Localize.Translate("Text_MenuItem"));
 
-            this.tabPage2.SetText();
+            this.acceleratorTab.SetText();
         }
 
         /// <summary>
@@ -1105,7 +1105,7 @@ namespace Customize
             this.acceleratorMenuItemToolTip = new ToolTip(this.components);
             this.acceleratorMenuItemIDToolTip = new ToolTip(this.components);
             this.tabPage1 = new TabPage();
-            this.tabPage2 = new AcceleratorTab(this.model);
+            this.acceleratorTab = new AcceleratorTab(this.model);
             this.importButton = new Button();
             this.PublicContextMenuGroupBox = new GroupBox();
             this.publicContextMenusComboBox = new ComboBox();
@@ -1152,7 +1152,7 @@ namespace Customize
             this.menuItemNameTextBox = new TextBox();
             this.PreferencesTabControl = new TabControl();
             this.tabPage1.SuspendLayout();
-            this.tabPage2.SuspendLayout();
+            this.acceleratorTab.SuspendLayout();
             this.PublicContextMenuGroupBox.SuspendLayout();
             this.contextMenuGroupBox.SuspendLayout();
             this.toolStrip1.SuspendLayout();
@@ -1726,7 +1726,7 @@ namespace Customize
             // PreferencesTabControl
             // 
             this.PreferencesTabControl.Controls.Add(this.tabPage1);
-            this.PreferencesTabControl.Controls.Add(this.tabPage2);
+            this.PreferencesTabControl.Controls.Add(this.acceleratorTab);
             this.PreferencesTabControl.Location = new Point(12, 3);
             this.PreferencesTabControl.Name = "PreferencesTabControl";
             this.PreferencesTabControl.SelectedIndex = 0;
@@ -1743,7 +1743,7 @@ namespace Customize
             this.MinimizeBox = false;
             this.Name = "ContextMenuDesigner";
             this.tabPage1.ResumeLayout(false);
-            this.tabPage2.ResumeLayout(false);
+            this.acceleratorTab.ResumeLayout(false);
             this.PublicContextMenuGroupBox.ResumeLayout(false);
             this.contextMenuGroupBox.ResumeLayout(false);
             this.contextMenuGroupBox.PerformLayout();
