@@ -605,16 +605,16 @@ namespace Customize.Common
                 // Each menu item takes a copy of the shortcut of the command with the same ID, so
                 // the preview shows the command's current key instead of whatever the menu was
                 // saved with. Nested loops make this items × commands comparisons.
-                foreach (var i in ContextMenu.Items)
+                foreach (var item in ContextMenu.Items)
                 {
-                    if (i is MenuItem)
+                    if (item is MenuItem)
                     {
-                        foreach (var j in Commands.Items)
+                        foreach (var command in Commands.Items)
                         {
-                            if (((MenuItem)i).ID == ((MenuItem)j).ID)
+                            if (((MenuItem)item).ID == ((MenuItem)command).ID)
                             {
-                                ((MenuItem)i).Shortcut = new Shortcut(((MenuItem)j).Shortcut);
-                                ((MenuItem)i).ShortcutKeyDisplayString = ((MenuItem)i).Shortcut.Accelerator.DisplayName;
+                                ((MenuItem)item).Shortcut = new Shortcut(((MenuItem)command).Shortcut);
+                                ((MenuItem)item).ShortcutKeyDisplayString = ((MenuItem)item).Shortcut.Accelerator.DisplayName;
                             }
                         }
                     }
@@ -738,16 +738,16 @@ namespace Customize.Common
                 SetAccelerator(ContextMenu.Shortcut.Accelerator);
                 // Same command shortcut copy as in LoadPrivateMenu, so imported items show the
                 // keys currently bound to their commands.
-                foreach (var i in ContextMenu.Items)
+                foreach (var item in ContextMenu.Items)
                 {
-                    if (i is MenuItem)
+                    if (item is MenuItem)
                     {
-                        foreach (var j in Commands.Items)
+                        foreach (var command in Commands.Items)
                         {
-                            if (((MenuItem)i).ID == ((MenuItem)j).ID)
+                            if (((MenuItem)item).ID == ((MenuItem)command).ID)
                             {
-                                ((MenuItem)i).Shortcut = new Shortcut(((MenuItem)j).Shortcut);
-                                ((MenuItem)i).ShortcutKeyDisplayString = ((MenuItem)i).Shortcut.Accelerator.DisplayName;
+                                ((MenuItem)item).Shortcut = new Shortcut(((MenuItem)command).Shortcut);
+                                ((MenuItem)item).ShortcutKeyDisplayString = ((MenuItem)item).Shortcut.Accelerator.DisplayName;
                             }
                         }
                     }
@@ -995,16 +995,16 @@ namespace Customize.Common
             string commandID = "";
             // Reserved keys come from the factory settings of the active culture; any entry whose
             // key ID and Ctrl, Alt and Shift flags all match is reported as taken.
-            IXMLDOMNodeList sc = ((IXMLDOMNodeList)XPersist.Factory.nodeset).item[0].selectNodes($"factorySettings/synapse/i18n/availableCulture/code[.=\'{Localize.GetCulture()}\']/../reservedShortcut");
-            if (sc != null)
+            IXMLDOMNodeList reservedShortcuts = ((IXMLDOMNodeList)XPersist.Factory.nodeset).item[0].selectNodes($"factorySettings/synapse/i18n/availableCulture/code[.=\'{Localize.GetCulture()}\']/../reservedShortcut");
+            if (reservedShortcuts != null)
             {
-                foreach (IXMLDOMNode key in sc)
+                foreach (IXMLDOMNode reservedShortcut in reservedShortcuts)
                 {
-                    IXMLDOMNode kn = key.selectSingleNode("key");
-                    object nodeset = XPersist.DocCache.Resolve(kn);
-                    XmlObject o = new XmlObject();
-                    o.nodeset = nodeset;
-                    IXMLDOMNode node = ((IXMLDOMNodeList)o.nodeset).item[0];
+                    IXMLDOMNode key = reservedShortcut.selectSingleNode("key");
+                    object nodeset = XPersist.DocCache.Resolve(key);
+                    XmlObject keyObject = new XmlObject();
+                    keyObject.nodeset = nodeset;
+                    IXMLDOMNode node = ((IXMLDOMNodeList)keyObject.nodeset).item[0];
                     id = node.selectSingleNode("id").text;
                     guid = node.attributes.getNamedItem("guid").text;
                     name = Localize.LocalizeVirtualKey(id);
@@ -1012,9 +1012,9 @@ namespace Customize.Common
                     {
                         // A missing or unparseable flag leaves TryParse returning false, so that
                         // modifier counts as not pressed.
-                        bool.TryParse(key.selectSingleNode("ctrl").text, out ctrl);
-                        bool.TryParse(key.selectSingleNode("alt").text, out alt);
-                        bool.TryParse(key.selectSingleNode("shift").text, out shift);
+                        bool.TryParse(reservedShortcut.selectSingleNode("ctrl").text, out ctrl);
+                        bool.TryParse(reservedShortcut.selectSingleNode("alt").text, out alt);
+                        bool.TryParse(reservedShortcut.selectSingleNode("shift").text, out shift);
                         if (accelerator.CtrlKey == ctrl && accelerator.AltKey == alt && accelerator.ShiftKey == shift)
                         {
                             return new Accelerator(id, guid, name, ctrl, alt, shift);
@@ -1037,35 +1037,35 @@ namespace Customize.Common
                 }
             }
 
-            IXMLDOMNodeList menus = ((IXMLDOMNodeList)XPersist.Menu.nodeset).item[0].selectNodes($"settings/synapse/diagnosticApp/diagAppUI/shortcut[substring-after(culture/@xref,'#')='{Culture.GetCulture(Localize.GetCulture()).Xref}']");
-            if (menus != null)
+            IXMLDOMNodeList storedShortcuts = ((IXMLDOMNodeList)XPersist.Menu.nodeset).item[0].selectNodes($"settings/synapse/diagnosticApp/diagAppUI/shortcut[substring-after(culture/@xref,'#')='{Culture.GetCulture(Localize.GetCulture()).Xref}']");
+            if (storedShortcuts != null)
             {
-                foreach (IXMLDOMNode a in menus)
+                foreach (IXMLDOMNode storedShortcut in storedShortcuts)
                 {
-                    if (a.selectSingleNode("command") != null)
+                    if (storedShortcut.selectSingleNode("command") != null)
                     {
-                        IXMLDOMNode key = a.selectSingleNode("key");
+                        IXMLDOMNode key = storedShortcut.selectSingleNode("key");
                         object nodeset = XPersist.DocCache.Resolve(key);
-                        XmlObject o = new XmlObject();
-                        o.nodeset = nodeset;
-                        IXMLDOMNode node = ((IXMLDOMNodeList)o.nodeset).item[0];
+                        XmlObject keyObject = new XmlObject();
+                        keyObject.nodeset = nodeset;
+                        IXMLDOMNode node = ((IXMLDOMNodeList)keyObject.nodeset).item[0];
                         id = node.selectSingleNode("id").text;
                         guid = node.attributes.getNamedItem("guid").text;
                         name = Localize.LocalizeVirtualKey(id);
-                        bool.TryParse(a.selectSingleNode("ctrl").text, out ctrl);
-                        bool.TryParse(a.selectSingleNode("alt").text, out alt);
-                        bool.TryParse(a.selectSingleNode("shift").text, out shift);
+                        bool.TryParse(storedShortcut.selectSingleNode("ctrl").text, out ctrl);
+                        bool.TryParse(storedShortcut.selectSingleNode("alt").text, out alt);
+                        bool.TryParse(storedShortcut.selectSingleNode("shift").text, out shift);
                         if (accelerator.ID == id && accelerator.CtrlKey == ctrl && accelerator.AltKey == alt && accelerator.ShiftKey == shift)
                         {
-                            IXMLDOMNode command = a.selectSingleNode("command");
+                            IXMLDOMNode command = storedShortcut.selectSingleNode("command");
                             if (command != null)
                             {
-                                object cnodeset = XPersist.DocCache.Resolve(command);
-                                XmlObject co = new XmlObject();
-                                co.nodeset = cnodeset;
-                                IXMLDOMNode cnode = ((IXMLDOMNodeList)co.nodeset).item[0];
+                                object commandNodeset = XPersist.DocCache.Resolve(command);
+                                XmlObject commandObject = new XmlObject();
+                                commandObject.nodeset = commandNodeset;
+                                IXMLDOMNode commandNode = ((IXMLDOMNodeList)commandObject.nodeset).item[0];
 
-                                commandID = cnode.selectSingleNode("id").text;
+                                commandID = commandNode.selectSingleNode("id").text;
                                 if (menuItem != null && menuItem.ID == commandID)
                                 {
                                     // The stored binding belongs to the item being edited, so it
@@ -1111,28 +1111,28 @@ namespace Customize.Common
             String id = "";
             String guid = "";
             String name = "";
-            IXMLDOMNodeList menus = ((IXMLDOMNodeList)XPersist.Menu.nodeset).item[0].selectNodes($"settings/synapse/diagnosticApp/diagAppUI/shortcut[substring-after(culture/@xref,'#')='{Culture.GetCulture(Localize.GetCulture()).Xref}']");
-            if (menus != null)
+            IXMLDOMNodeList storedShortcuts = ((IXMLDOMNodeList)XPersist.Menu.nodeset).item[0].selectNodes($"settings/synapse/diagnosticApp/diagAppUI/shortcut[substring-after(culture/@xref,'#')='{Culture.GetCulture(Localize.GetCulture()).Xref}']");
+            if (storedShortcuts != null)
             {
-                foreach (IXMLDOMNode n in menus)
+                foreach (IXMLDOMNode storedShortcut in storedShortcuts)
                 {
-                    IXMLDOMNode menu = n.selectSingleNode("menu");
+                    IXMLDOMNode menu = storedShortcut.selectSingleNode("menu");
                     if (menu != null)
                     {
-                        string mxref = menu.attributes.getNamedItem("xref").text;
-                        IXMLDOMNode key = n.selectSingleNode("key");
-                        if (key != null && mxref.Substring(mxref.IndexOf("#") + 1) != menuGUID)
+                        string menuXref = menu.attributes.getNamedItem("xref").text;
+                        IXMLDOMNode key = storedShortcut.selectSingleNode("key");
+                        if (key != null && menuXref.Substring(menuXref.IndexOf("#") + 1) != menuGUID)
                         {
                             object nodeset = XPersist.DocCache.Resolve(key);
-                            XmlObject o = new XmlObject();
-                            o.nodeset = nodeset;
-                            IXMLDOMNode node = ((IXMLDOMNodeList)o.nodeset).item[0];
+                            XmlObject keyObject = new XmlObject();
+                            keyObject.nodeset = nodeset;
+                            IXMLDOMNode node = ((IXMLDOMNodeList)keyObject.nodeset).item[0];
                             id = node.selectSingleNode("id").text;
                             guid = node.attributes.getNamedItem("guid").text;
                             name = Localize.LocalizeVirtualKey(id);
-                            bool.TryParse(n.selectSingleNode("ctrl").text, out ctrl);
-                            bool.TryParse(n.selectSingleNode("alt").text, out alt);
-                            bool.TryParse(n.selectSingleNode("shift").text, out shift);
+                            bool.TryParse(storedShortcut.selectSingleNode("ctrl").text, out ctrl);
+                            bool.TryParse(storedShortcut.selectSingleNode("alt").text, out alt);
+                            bool.TryParse(storedShortcut.selectSingleNode("shift").text, out shift);
                             if (accelerator.ID == id && accelerator.CtrlKey == ctrl && accelerator.AltKey == alt && accelerator.ShiftKey == shift)
                             {
                                 return new Accelerator(id, guid, name, ctrl, alt, shift);
