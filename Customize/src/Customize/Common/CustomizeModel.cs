@@ -533,10 +533,10 @@ namespace Customize.Common
                                 url = $"{XPersist.URL}{icon.selectSingleNode("url").text}";
                                 byte[] image = wc.DownloadData(url);
                                 System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(image, true);
-                                System.Drawing.Bitmap b = new Bitmap(memoryStream);
+                                Bitmap bitmap = new Bitmap(memoryStream);
                                 // The icon is cached under its full URL; a repeated URL makes Add
                                 // throw, and that single icon is reported and skipped.
-                                images.Add(url, b);
+                                images.Add(url, bitmap);
                             }
                             catch (Exception e)
                             {
