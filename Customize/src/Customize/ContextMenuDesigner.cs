@@ -67,7 +67,7 @@ namespace Customize
         private ToolTip acceleratorMenuItemToolTip;
         private ToolTip acceleratorMenuItemIDToolTip;
         private TabPage tabPage1;
-        private AcceleratorTab tabPage2;
+        private AcceleratorTab acceleratorTab;
         private Button importButton;
         private GroupBox PublicContextMenuGroupBox;
         private ComboBox publicContextMenusComboBox;
@@ -172,8 +172,8 @@ namespace Customize
 
             InitializeComponent();
 
-			this.hotKeyComboBox.DisplayMember       += "Name";
-			this.hotKeyComboBox.ValueMember         += "ID";
+			this.hotKeyComboBox.DisplayMember       = "Name";
+			this.hotKeyComboBox.ValueMember         = "ID";
 
 			this.allCommandsListBox.DisplayMember	= "DisplayName";
 
@@ -330,7 +330,7 @@ namespace Customize
             this.menuItemIdLabel.Text               = String.Format("{0}:", Localize.Translate("Text_ID"));
             this.menuItemLabel.Text                 = String.Format("{0}", Localize.Translate("Text_MenuItem"));
 
-            this.tabPage2.SetText();
+            this.acceleratorTab.SetText();
         }
 
         /// <summary>
@@ -587,10 +587,8 @@ namespace Customize
         {
             if (args.Accelerators != null)
             {
-                foreach (Object obj in args.Accelerators)
+                foreach (Accelerator item in args.Accelerators)
                 {
-                    Accelerator item = (Accelerator)obj;
-
                     // Hidden accelerators are never offered. When any remain, the first one is
                     // selected.
                     if (!item.IsHidden)
@@ -662,7 +660,7 @@ namespace Customize
            this.model.AddSeperator();
         }
 
-        private void removeButton_Click_1(object sender, EventArgs e)
+        private void removeButton_Click(object sender, EventArgs e)
         {
             this.model.RemoveSelectedMenuItem();
         }
@@ -730,8 +728,8 @@ namespace Customize
 
         private void allCommandsListBox_KeyDown(object sender, KeyEventArgs e)
         {
-            // KeyValue 13 is Enter, which adds the selected command, matching the add button.
-            if (e.KeyValue == 13 && this.allCommandsListBox.SelectedIndex >= 0 && this.allCommandsListBox.SelectedIndex < this.allCommandsListBox.Items.Count)
+            // Enter adds the selected command, matching the add button.
+            if (e.KeyCode == Keys.Enter && this.allCommandsListBox.SelectedIndex >= 0 && this.allCommandsListBox.SelectedIndex < this.allCommandsListBox.Items.Count)
             {
                 ToolStripItem item = (ToolStripItem) this.allCommandsListBox.Items[this.allCommandsListBox.SelectedIndex];
                 this.model.AddMenuItem(item);
@@ -740,9 +738,9 @@ namespace Customize
 
         private void allCommandsListBox_KeyUp(object sender, KeyEventArgs e)
         {
-            // 38, 40, 33 and 34 are Up, Down, Page Up and Page Down. After keyboard navigation the
+            // Up, Down, Page Up and Page Down: after keyboard navigation the
             // selection handler is re-run so the context menu selection follows.
-            if (   e.KeyValue == 38 || e.KeyValue == 40 || e.KeyValue == 33 || e.KeyValue == 34)
+            if (   e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.PageUp || e.KeyCode == Keys.PageDown)
             {
                 if (this.allCommandsListBox.SelectedIndex >= 0 && this.allCommandsListBox.SelectedIndex < this.allCommandsListBox.Items.Count)
                 {
@@ -783,7 +781,7 @@ namespace Customize
         private void contextMenuNameTextBox_TextChanged(object sender, EventArgs e)
         {
             String previousString = ((TextBox)sender).Text;
-            int previousStarIndex = ((TextBox)sender).SelectionStart;
+            int previousSelectionStart = ((TextBox)sender).SelectionStart;
 
             ((TextBox)sender).Text = this.model.ValidateMenuName(((TextBox)sender).Text);
             this.model.SetMenuName(((TextBox)sender).Text);
@@ -793,7 +791,7 @@ namespace Customize
             // at 5 becomes 4, and a caret at 0 stays at 0.
             if (previousString != ((TextBox)sender).Text)
             {
-                ((TextBox)sender).SelectionStart = (previousStarIndex <= 0) ? 0 : (previousStarIndex = previousStarIndex - 1);
+                ((TextBox)sender).SelectionStart = (previousSelectionStart <= 0) ? 0 : previousSelectionStart - 1;
             }
         }
 
@@ -849,7 +847,7 @@ namespace Customize
             this.Refresh();
         }
 
-        private void modalityComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        private void modalityComboBox_CheckBoxCheckedChanged(object sender, EventArgs e)
         {
             List<object> selection = this.modalityComboBox.GetCheckedItems();
 
@@ -1107,7 +1105,7 @@ namespace Customize
             this.acceleratorMenuItemToolTip = new ToolTip(this.components);
             this.acceleratorMenuItemIDToolTip = new ToolTip(this.components);
             this.tabPage1 = new TabPage();
-            this.tabPage2 = new AcceleratorTab(this.model);
+            this.acceleratorTab = new AcceleratorTab(this.model);
             this.importButton = new Button();
             this.PublicContextMenuGroupBox = new GroupBox();
             this.publicContextMenusComboBox = new ComboBox();
@@ -1154,7 +1152,7 @@ namespace Customize
             this.menuItemNameTextBox = new TextBox();
             this.PreferencesTabControl = new TabControl();
             this.tabPage1.SuspendLayout();
-            this.tabPage2.SuspendLayout();
+            this.acceleratorTab.SuspendLayout();
             this.PublicContextMenuGroupBox.SuspendLayout();
             this.contextMenuGroupBox.SuspendLayout();
             this.toolStrip1.SuspendLayout();
@@ -1378,7 +1376,7 @@ namespace Customize
             this.removeButton.Size = new Size(115, 23);
             this.removeButton.TabIndex = 6;
             this.removeButton.UseVisualStyleBackColor = true;
-            this.removeButton.Click += new System.EventHandler(this.removeButton_Click_1);
+            this.removeButton.Click += new System.EventHandler(this.removeButton_Click);
             // 
             // contextMenuGroupBox
             // 
@@ -1438,7 +1436,7 @@ namespace Customize
             this.modalityComboBox.Name = "modalityComboBox";
             this.modalityComboBox.Size = new Size(185, 20);
             this.modalityComboBox.TabIndex = 13;
-            this.modalityComboBox.CheckBoxCheckedChanged += new System.EventHandler(this.modalityComboBox_SelectedIndexChanged);
+            this.modalityComboBox.CheckBoxCheckedChanged += new System.EventHandler(this.modalityComboBox_CheckBoxCheckedChanged);
             // 
             // PublicCheckBox
             // 
@@ -1728,7 +1726,7 @@ namespace Customize
             // PreferencesTabControl
             // 
             this.PreferencesTabControl.Controls.Add(this.tabPage1);
-            this.PreferencesTabControl.Controls.Add(this.tabPage2);
+            this.PreferencesTabControl.Controls.Add(this.acceleratorTab);
             this.PreferencesTabControl.Location = new Point(12, 3);
             this.PreferencesTabControl.Name = "PreferencesTabControl";
             this.PreferencesTabControl.SelectedIndex = 0;
@@ -1745,7 +1743,7 @@ namespace Customize
             this.MinimizeBox = false;
             this.Name = "ContextMenuDesigner";
             this.tabPage1.ResumeLayout(false);
-            this.tabPage2.ResumeLayout(false);
+            this.acceleratorTab.ResumeLayout(false);
             this.PublicContextMenuGroupBox.ResumeLayout(false);
             this.contextMenuGroupBox.ResumeLayout(false);
             this.contextMenuGroupBox.PerformLayout();
