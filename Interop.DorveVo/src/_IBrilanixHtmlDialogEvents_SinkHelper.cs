@@ -20,7 +20,6 @@ namespace Interop.DorveVo {
         {
             if (m_OnHideBrilanixHtmlDialogDelegate != null) {
                 m_OnHideBrilanixHtmlDialogDelegate();
-                return;
             }
         }
 
@@ -30,7 +29,6 @@ namespace Interop.DorveVo {
         {
             if (m_OnCloseBrilanixHtmlDialogDelegate != null) {
                 m_OnCloseBrilanixHtmlDialogDelegate();
-                return;
             }
         }
 
@@ -40,7 +38,6 @@ namespace Interop.DorveVo {
         {
             if (m_OnActivateBrilanixHtmlDialogDelegate != null) {
                 m_OnActivateBrilanixHtmlDialogDelegate();
-                return;
             }
         }
 
@@ -50,7 +47,6 @@ namespace Interop.DorveVo {
         {
             if (m_OnInitDialogBrilanixHtmlDialogDelegate != null) {
                 m_OnInitDialogBrilanixHtmlDialogDelegate();
-                return;
             }
         }
 
@@ -60,7 +56,6 @@ namespace Interop.DorveVo {
         {
             if (m_OnMinimizeBrilanixHtmlDialogDelegate != null) {
                 m_OnMinimizeBrilanixHtmlDialogDelegate();
-                return;
             }
         }
 
@@ -70,7 +65,6 @@ namespace Interop.DorveVo {
         {
             if (m_OnRestoreBrilanixHtmlDialogDelegate != null) {
                 m_OnRestoreBrilanixHtmlDialogDelegate();
-                return;
             }
         }
 

@@ -20,7 +20,6 @@ namespace Interop.DorveVo {
         {
             if (m_VisibilityChangedDelegate != null) {
                 m_VisibilityChangedDelegate(a);
-                return;
             }
         }
 
@@ -30,7 +29,6 @@ namespace Interop.DorveVo {
         {
             if (m_OnMoveDelegate != null) {
                 m_OnMoveDelegate();
-                return;
             }
         }
 
@@ -40,7 +38,6 @@ namespace Interop.DorveVo {
         {
             if (m_OnRelocateDelegate != null) {
                 m_OnRelocateDelegate();
-                return;
             }
         }
 

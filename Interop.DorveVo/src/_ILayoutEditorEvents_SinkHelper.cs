@@ -19,7 +19,6 @@ namespace Interop.DorveVo {
         {
             if (m_OnPositionChangeDelegate != null) {
                 m_OnPositionChangeDelegate();
-                return;
             }
         }
 
