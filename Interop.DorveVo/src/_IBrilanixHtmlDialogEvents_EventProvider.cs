@@ -24,9 +24,9 @@ namespace Interop.DorveVo
         private void Init()
         {
             IConnectionPoint connectionPoint = null;
-            Guid                 GUID = new Guid(new byte[] { 130, 220, 176, 0x33, 14, 0x45, 0xe0, 0x11, 0xad, 0x6f, 0xa8, 0x4a, 0xdf, 0xd7, 0x20, 0x85 });
+            Guid iid = new Guid("33B0DC82-450E-11E0-AD6F-A84ADFD72085");
 
-            m_ConnectionPointContainer.FindConnectionPoint(ref GUID, out connectionPoint);
+            m_ConnectionPointContainer.FindConnectionPoint(ref iid, out connectionPoint);
             m_ConnectionPoint = connectionPoint;
             // The sink list is shared by all six events, so the connection point stays alive while
             // any one of them has a subscriber.

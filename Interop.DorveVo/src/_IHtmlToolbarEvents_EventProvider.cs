@@ -23,11 +23,10 @@ namespace Interop.DorveVo
         private void Init()
         {
             IConnectionPoint connectionPoint = null;
-            Guid GUID = new Guid(new byte[] { 0xd1, 0xce, 0xe0, 150, 0x56, 0xa9, 4, 0x43, 0xbf, 0xe7, 0xc4, 0xe2, 0xfb, 0x54, 0x12, 0x61 });
+            Guid iid = new Guid("96E0CED1-A956-4304-BFE7-C4E2FB541261");
 
-            // The connection point is looked up by the events interface identifier in the byte
-            // array above.
-            m_ConnectionPointContainer.FindConnectionPoint(ref GUID, out connectionPoint);
+            // The connection point is looked up by the events interface identifier above.
+            m_ConnectionPointContainer.FindConnectionPoint(ref iid, out connectionPoint);
             m_ConnectionPoint = connectionPoint;
 
             // A fresh list is created here, so add_ methods can rely on it existing whenever

@@ -22,9 +22,9 @@ namespace Interop.DorveVo
         private void Init()
         {
             IConnectionPoint connectionPoint = null;
-            Guid                 GUID = new Guid(new byte[] { 0xa8, 0xee, 0x25, 0xb7, 80, 0xb1, 0xd1, 70, 0x97, 0x71, 0x9f, 6, 200, 0xd8, 0x91, 0x35 });
+            Guid iid = new Guid("B725EEA8-B150-46D1-9771-9F06C8D89135");
 
-            m_ConnectionPointContainer.FindConnectionPoint(ref GUID, out connectionPoint);
+            m_ConnectionPointContainer.FindConnectionPoint(ref iid, out connectionPoint);
             m_ConnectionPoint = connectionPoint;
             // Created together with the connection point so both are non-null or both null.
             m_aEventSinkHelpers = new ArrayList(); 

@@ -3,8 +3,7 @@ namespace Interop.GenericWindowLib
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// Source interface of HtmlDialogClass; its IID is the one the event provider's Init builds
-    /// from bytes.
+    /// Source interface of HtmlDialogClass; its IID is the one the event provider's Init looks up.
     /// </summary>
     [
         ComImport, 

@@ -24,10 +24,10 @@ namespace Interop.GenericWindowLib
             // The container is cast once in the constructor, so this method only looks up the
             // connection point and sets up the sink list.
             IConnectionPoint tmpConnectionPoint = null;
-            // The byte order must stay as it is, because it decides which source interface the
+            // The IID of _IHtmlDialogEvents decides which source interface the
             // connection point lookup asks for.
-            Guid tmpIID = new Guid(new byte[] { 22, 56, 67, 167, 214, 91, 55, 78, 174, 69, 57, 203, 233, 7, 128, 129 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
+            Guid iid = new Guid("A7433816-5BD6-4E37-AE45-39CBE9078081");
+            m_ConnectionPointContainer.FindConnectionPoint(ref iid, out tmpConnectionPoint);
             // Sinks added later are advised on this connection point and are kept in the list so
             // that each cookie can be unadvised.
             m_ConnectionPoint = (IConnectionPoint)tmpConnectionPoint;
