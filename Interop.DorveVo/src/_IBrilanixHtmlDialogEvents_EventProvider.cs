@@ -23,11 +23,9 @@ namespace Interop.DorveVo
         /// </summary>
         private void Init()
         {
-            IConnectionPoint connectionPoint = null;
             Guid iid = new Guid("33B0DC82-450E-11E0-AD6F-A84ADFD72085");
 
-            m_ConnectionPointContainer.FindConnectionPoint(ref iid, out connectionPoint);
-            m_ConnectionPoint = connectionPoint;
+            m_ConnectionPointContainer.FindConnectionPoint(ref iid, out m_ConnectionPoint);
             // The sink list is shared by all six events, so the connection point stays alive while
             // any one of them has a subscriber.
             m_aEventSinkHelpers = new ArrayList(); 

@@ -22,12 +22,10 @@ namespace Interop.DorveVo
         /// </summary>
         private void Init()
         {
-            IConnectionPoint connectionPoint = null;
             Guid iid = new Guid("96E0CED1-A956-4304-BFE7-C4E2FB541261");
 
             // The connection point is looked up by the events interface identifier above.
-            m_ConnectionPointContainer.FindConnectionPoint(ref iid, out connectionPoint);
-            m_ConnectionPoint = connectionPoint;
+            m_ConnectionPointContainer.FindConnectionPoint(ref iid, out m_ConnectionPoint);
 
             // A fresh list is created here, so add_ methods can rely on it existing whenever
             // m_ConnectionPoint is set.

@@ -21,11 +21,9 @@ namespace Interop.DorveVo
         /// </summary>
         private void Init()
         {
-            IConnectionPoint connectionPoint = null;
             Guid iid = new Guid("B725EEA8-B150-46D1-9771-9F06C8D89135");
 
-            m_ConnectionPointContainer.FindConnectionPoint(ref iid, out connectionPoint);
-            m_ConnectionPoint = connectionPoint;
+            m_ConnectionPointContainer.FindConnectionPoint(ref iid, out m_ConnectionPoint);
             // Created together with the connection point so both are non-null or both null.
             m_aEventSinkHelpers = new ArrayList(); 
         }

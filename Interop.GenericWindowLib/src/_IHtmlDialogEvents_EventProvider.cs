@@ -23,14 +23,12 @@ namespace Interop.GenericWindowLib
         {
             // The container is cast once in the constructor, so this method only looks up the
             // connection point and sets up the sink list.
-            IConnectionPoint tmpConnectionPoint = null;
             // The IID of _IHtmlDialogEvents decides which source interface the
             // connection point lookup asks for.
             Guid iid = new Guid("A7433816-5BD6-4E37-AE45-39CBE9078081");
-            m_ConnectionPointContainer.FindConnectionPoint(ref iid, out tmpConnectionPoint);
+            m_ConnectionPointContainer.FindConnectionPoint(ref iid, out m_ConnectionPoint);
             // Sinks added later are advised on this connection point and are kept in the list so
             // that each cookie can be unadvised.
-            m_ConnectionPoint = (IConnectionPoint)tmpConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 
