@@ -16,10 +16,10 @@ namespace Interop.DorveVo {
         /// Called by the native source; with no delegate set for this event the call is silently
         /// ignored.
         /// </summary>
-        public void VisibilityChanged(bool a)
+        public void VisibilityChanged(bool bVisible)
         {
             if (m_VisibilityChangedDelegate != null) {
-                m_VisibilityChangedDelegate(a);
+                m_VisibilityChangedDelegate(bVisible);
             }
         }
 

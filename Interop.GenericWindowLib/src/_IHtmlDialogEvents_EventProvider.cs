@@ -33,12 +33,12 @@ namespace Interop.GenericWindowLib
         }
 
         /// Constructor which takes the connectable object
-        public _IHtmlDialogEvents_EventProvider(object ConnectionPointContainer)
+        public _IHtmlDialogEvents_EventProvider(object container)
         {
             // The cast throws InvalidCastException unless the object implements
             // IConnectionPointContainer, so a bad argument fails here and not at the first
             // subscription.
-            m_ConnectionPointContainer = (IConnectionPointContainer)ConnectionPointContainer;
+            m_ConnectionPointContainer = (IConnectionPointContainer)container;
         }
 
         /// Clean up the allocated eventspace
