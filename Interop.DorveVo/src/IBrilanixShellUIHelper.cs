@@ -8,7 +8,7 @@ namespace Interop.DorveVo
     /// COM object fail with E_NOINTERFACE.
     /// </summary>
     [Guid("7821BCE3-8DCF-11D3-A631-00400541BDBD")]
-    [TypeLibType((short) 0x1040)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [ComImport]
     public interface IBrilanixShellUIHelper
     {

@@ -5,7 +5,7 @@ namespace Interop.DorveVo {
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("3E0820CA-C398-4676-94ED-3CBE43739607")]
-    [System.Runtime.InteropServices.TypeLibType((short)4160)]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     public interface IHtmlDialogs {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId(6)]

@@ -1,7 +1,7 @@
 namespace Interop.DorveVo {
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("8E285181-10B4-4314-AAD3-1496433DE473")]
-    [System.Runtime.InteropServices.TypeLibType((short)4160)]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     public interface IHtmlPrintEngine {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.CompilerServices.SpecialName]

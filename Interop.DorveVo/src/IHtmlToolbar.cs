@@ -5,7 +5,7 @@ namespace Interop.DorveVo {
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.Guid("296EBB4E-0C6A-443C-98AF-93FF5635968C")]
-    [System.Runtime.InteropServices.TypeLibType((short)4160)]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     public interface IHtmlToolbar {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId(13)]

@@ -1,6 +1,6 @@
 namespace Interop.DorveVo {
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.TypeLibType((short)4288)]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     [System.Runtime.InteropServices.Guid("24F78882-DE28-40F1-B237-E4A793F7530B")]
     public interface ILayoutEditor {
         /// <summary>

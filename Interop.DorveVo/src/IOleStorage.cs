@@ -1,6 +1,6 @@
 namespace Interop.DorveVo {
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.TypeLibType((short)4160)]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     [System.Runtime.InteropServices.Guid("F01C34BA-B324-4636-BA0A-78257712840C")]
     public interface IOleStorage {
         /// <summary>

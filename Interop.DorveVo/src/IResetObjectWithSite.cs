@@ -1,6 +1,6 @@
 namespace Interop.DorveVo {
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.TypeLibType((short)4288)]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     [System.Runtime.InteropServices.Guid("9687A1C7-E8D9-4637-B177-3DDBBD10CB5A")]
     public interface IResetObjectWithSite {
         /// <summary>

@@ -3,7 +3,7 @@ namespace Interop.DorveVo {
     /// IUnknown-based, so the two methods must stay in this order to match the native vtable.
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.InterfaceType((short)1)]
+    [System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
     [System.Runtime.InteropServices.Guid("0C733A30-2A1C-11CE-ADE5-00AA0044773D")]
     public interface ISequentialStream {
         /// <summary>

@@ -3,7 +3,7 @@ namespace Interop.DorveVo {
     /// This interface uses the standard IStream GUID, so it binds to the system IStream layout.
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.InterfaceType((short)1)]
+    [System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
     [System.Runtime.InteropServices.Guid("0000000C-0000-0000-C000-000000000046")]
     public interface IStream : ISequentialStream {
         /// <summary>

@@ -4,7 +4,7 @@ namespace Interop.DorveVo {
     /// DispId.
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.TypeLibType((short)4160)]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     [System.Runtime.InteropServices.Guid("EF8535E4-EA44-4A58-8FA5-46DD0A7D97E5")]
     public interface IWindowsVersionInfo {
         [System.Runtime.InteropServices.DispId(1)]

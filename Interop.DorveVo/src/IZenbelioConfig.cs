@@ -4,7 +4,7 @@ namespace Interop.DorveVo {
     /// addressable; check ParameterCount before indexing.
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
-    [System.Runtime.InteropServices.TypeLibType((short)4288)]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     [System.Runtime.InteropServices.Guid("16D6C3FA-E7FC-4996-BD29-C58C63B1CE72")]
     public interface IZenbelioConfig {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]

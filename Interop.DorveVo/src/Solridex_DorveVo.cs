@@ -158,7 +158,7 @@ namespace Interop.DorveVo
     }
     
     /// <summary>
-    /// Dual interface (TypeLibType 0x1040 is FDispatchable plus FDual), so calls may go through
+    /// Dual interface, so calls may go through
     /// either the vtable or IDispatch. Member order and DispIds must stay as declared. Where the
     /// charset argument is omitted, it defaults to 65001, the Windows code page number for UTF-8,
     /// in both StreamWrite and StreamRead. A stream written with one charset should be read back
@@ -166,7 +166,7 @@ namespace Interop.DorveVo
     /// </summary>
     [ComImportAttribute()]
     [GuidAttribute("6E9D2637-A457-11D4-B0A6-009027C65737")]
-    [TypeLibTypeAttribute((short)0x1040)]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IXMLDocumentFactory
     {
         /// <summary>
@@ -239,10 +239,10 @@ namespace Interop.DorveVo
     /// <summary>
     /// ComSourceInterfaces takes a null-separated list of fully qualified interface names ending in
     /// a double null. Renaming the namespace or the event interface breaks event hookup at run
-    /// time, not at compile time. TypeLibType 0x22 is FCanCreate plus FControl.
+    /// time, not at compile time.
     /// </summary>
     [ComImportAttribute()]
-    [TypeLibTypeAttribute((short)0x22)]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl)]
     [GuidAttribute("C652CD7D-4B7B-4FC6-A3A6-3E8A15FD3C9D")]
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
     [ComSourceInterfaces("Interop.DorveVo._ILayoutEditorEvents\0\0")]
@@ -284,12 +284,12 @@ namespace Interop.DorveVo
     }
     
     /// <summary>
-    /// TypeLibType 2 is FCanCreate, so the class can be instantiated directly. Its members must
+    /// FCanCreate means the class can be instantiated directly. Its members must
     /// keep the same DispIds as IXMLDocumentFactory, because calls are dispatched by id.
     /// </summary>
     [ComImportAttribute()]
     [GuidAttribute("6E9D2638-A457-11D4-B0A6-009027C65737")]
-    [TypeLibTypeAttribute((short)2)]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
     public class XMLDocumentFactoryClass : IXMLDocumentFactory, XMLDocumentFactory
     {
@@ -428,14 +428,14 @@ namespace Interop.DorveVo
     }
     
     /// <summary>
-    /// Source interface for dialog events, dispatch-only (TypeLibType 0x1000 is FDispatchable).
+    /// Source interface for dialog events, dispatch-only.
     /// Each DispId must match the id the native dialog fires. Changing one silently stops that
     /// handler from being called.
     /// </summary>
     [ComImportAttribute()]
     [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
     [GuidAttribute("33B0DC82-450E-11E0-AD6F-A84ADFD72085")]
-    [TypeLibTypeAttribute((short)0x1000)]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDispatchable)]
     public interface _IBrilanixHtmlDialogEvents
     {
         /// <summary>
@@ -519,7 +519,7 @@ namespace Interop.DorveVo
     [ComImportAttribute()]
     [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
     [GuidAttribute("96E0CED1-A956-4304-BFE7-C4E2FB541261")]
-    [TypeLibTypeAttribute((short)0x1000)]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDispatchable)]
     public interface _IHtmlToolbarEvents
     {
         /// <summary>
@@ -567,7 +567,7 @@ namespace Interop.DorveVo
     [ComImportAttribute()]
     [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
     [GuidAttribute("B725EEA8-B150-46D1-9771-9F06C8D89135")]
-    [TypeLibTypeAttribute((short)0x1000)]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDispatchable)]
     public interface _ILayoutEditorEvents
     {
         /// <summary>
