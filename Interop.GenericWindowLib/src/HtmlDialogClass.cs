@@ -14,7 +14,6 @@ namespace Interop.GenericWindowLib
     public class HtmlDialogClass : IHtmlDialog, HtmlDialog, _IHtmlDialogEvents_Event
     {
 
-        // Methods
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]
         public virtual extern void Open();

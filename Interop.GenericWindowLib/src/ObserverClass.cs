@@ -14,7 +14,6 @@ namespace Interop.GenericWindowLib
     [ComImport]
     public class ObserverClass : IObserver, Observer
     {
-        // Methods
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void SetUpdateCallback([In, MarshalAs(UnmanagedType.IDispatch)] object pIDispatch);
 

@@ -14,7 +14,6 @@ namespace Interop.GenericWindowLib
     [ComImport]
     public class subjectClass : IHtmlDialogSubject, subject
     {
-        // Methods
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void AddObserver([In, MarshalAs(UnmanagedType.Interface)] ref HtmlDialog pObserver);
 
