@@ -134,5 +134,5 @@ namespace Interop.GenericWindowLib
  
         [DispId(54)]
         void Log([In, MarshalAs(UnmanagedType.BStr)] string value);
-    };
+    }
 }

@@ -33,5 +33,5 @@ namespace Interop.GenericWindowLib
             [In, MarshalAs(UnmanagedType.Interface)] ref HtmlDialog pObserver);
         
         int CountObservers();        
-    };
+    }
 }

@@ -25,5 +25,5 @@ namespace Interop.GenericWindowLib
         void RemoveUpdateCallback();
         
         void update([In, MarshalAs(UnmanagedType.BStr)] string obj);
-    };
+    }
 }

@@ -20,5 +20,5 @@ namespace Interop.GenericWindowLib
         void GetWindow([Out, ComAliasName("Interop.GenericWindowLib.wireHWND")] IntPtr phwnd);
         
         void ContextSensitiveHelp([In] int fEnterMode);
-    };
+    }
 }
