@@ -52,7 +52,7 @@ namespace Interop.DorveVo
         [DispId(15)]
         object GetRegistryValue([In] int key, [In, MarshalAs(UnmanagedType.BStr)] string subkey, [In, MarshalAs(UnmanagedType.BStr)] string valueName);
         /// <summary>
-        /// DispId 6 is not used here, so numbering resumes at 7 without a gap being filled.
+        /// DispId 16 is not used here, so numbering resumes at 17 without a gap being filled.
         /// </summary>
         [DispId(0x11)]
         [return: MarshalAs(UnmanagedType.IDispatch)]

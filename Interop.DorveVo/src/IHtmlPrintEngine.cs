@@ -16,7 +16,7 @@ namespace Interop.DorveVo {
         [System.Runtime.InteropServices.DispId(17)]
         void set_Collate([System.Runtime.InteropServices.In] short pVal);
         /// <summary>
-        /// Both accessors share DispId 17, which is how a COM property pairs its get and put.
+        /// get_Collate and set_Collate above share DispId 17, as a COM property pairs its get and put.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId(20)]

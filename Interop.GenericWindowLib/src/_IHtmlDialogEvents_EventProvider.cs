@@ -5,7 +5,7 @@ namespace Interop.GenericWindowLib
     using System.Runtime.InteropServices;
     using System.Runtime.InteropServices.ComTypes;
 
-    /// Event provder class implements the connection point functionality
+    /// Event provider class implements the connection point functionality
     /// and provides the event registration methods for the connectable objects.
     internal sealed partial class _IHtmlDialogEvents_EventProvider : _IHtmlDialogEvents_Event, IDisposable
     {
