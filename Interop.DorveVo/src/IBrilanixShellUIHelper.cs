@@ -8,7 +8,7 @@ namespace Interop.DorveVo
     /// COM object fail with E_NOINTERFACE.
     /// </summary>
     [Guid("7821BCE3-8DCF-11D3-A631-00400541BDBD")]
-    [TypeLibType((short) 0x1040)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [ComImport]
     public interface IBrilanixShellUIHelper
     {
@@ -52,7 +52,7 @@ namespace Interop.DorveVo
         [DispId(15)]
         object GetRegistryValue([In] int key, [In, MarshalAs(UnmanagedType.BStr)] string subkey, [In, MarshalAs(UnmanagedType.BStr)] string valueName);
         /// <summary>
-        /// DispId 6 is not used here, so numbering resumes at 7 without a gap being filled.
+        /// DispId 16 is not used here, so numbering resumes at 17 without a gap being filled.
         /// </summary>
         [DispId(0x11)]
         [return: MarshalAs(UnmanagedType.IDispatch)]

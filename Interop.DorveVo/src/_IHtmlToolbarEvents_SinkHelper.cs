@@ -16,11 +16,10 @@ namespace Interop.DorveVo {
         /// Called by the native source; with no delegate set for this event the call is silently
         /// ignored.
         /// </summary>
-        public void VisibilityChanged(bool a)
+        public void VisibilityChanged(bool bVisible)
         {
             if (m_VisibilityChangedDelegate != null) {
-                m_VisibilityChangedDelegate(a);
-                return;
+                m_VisibilityChangedDelegate(bVisible);
             }
         }
 
@@ -30,7 +29,6 @@ namespace Interop.DorveVo {
         {
             if (m_OnMoveDelegate != null) {
                 m_OnMoveDelegate();
-                return;
             }
         }
 
@@ -40,7 +38,6 @@ namespace Interop.DorveVo {
         {
             if (m_OnRelocateDelegate != null) {
                 m_OnRelocateDelegate();
-                return;
             }
         }
 

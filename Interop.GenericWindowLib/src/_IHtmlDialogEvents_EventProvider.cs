@@ -5,7 +5,7 @@ namespace Interop.GenericWindowLib
     using System.Runtime.InteropServices;
     using System.Runtime.InteropServices.ComTypes;
 
-    /// Event provder class implements the connection point functionality
+    /// Event provider class implements the connection point functionality
     /// and provides the event registration methods for the connectable objects.
     internal sealed partial class _IHtmlDialogEvents_EventProvider : _IHtmlDialogEvents_Event, IDisposable
     {
@@ -23,24 +23,22 @@ namespace Interop.GenericWindowLib
         {
             // The container is cast once in the constructor, so this method only looks up the
             // connection point and sets up the sink list.
-            IConnectionPoint tmpConnectionPoint = null;
-            // The byte order must stay as it is, because it decides which source interface the
+            // The IID of _IHtmlDialogEvents decides which source interface the
             // connection point lookup asks for.
-            Guid tmpIID = new Guid(new byte[] { 22, 56, 67, 167, 214, 91, 55, 78, 174, 69, 57, 203, 233, 7, 128, 129 });
-            m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
+            Guid iid = new Guid("A7433816-5BD6-4E37-AE45-39CBE9078081");
+            m_ConnectionPointContainer.FindConnectionPoint(ref iid, out m_ConnectionPoint);
             // Sinks added later are advised on this connection point and are kept in the list so
             // that each cookie can be unadvised.
-            m_ConnectionPoint = (IConnectionPoint)tmpConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
 
         /// Constructor which takes the connectable object
-        public _IHtmlDialogEvents_EventProvider(object ConnectionPointContainer)
+        public _IHtmlDialogEvents_EventProvider(object container)
         {
             // The cast throws InvalidCastException unless the object implements
             // IConnectionPointContainer, so a bad argument fails here and not at the first
             // subscription.
-            m_ConnectionPointContainer = (IConnectionPointContainer)ConnectionPointContainer;
+            m_ConnectionPointContainer = (IConnectionPointContainer)container;
         }
 
         /// Clean up the allocated eventspace
