@@ -54,13 +54,11 @@ namespace LorneNex
             FontFamily = "SansSerif";
             FontSize = 8;
             Shared = false;
-            this.AllowDrop = true;
             Dirty = false;
             BoundControl = null;
             BoundPoint = new Point(0, 0);
 
             LayoutStyle = ToolStripLayoutStyle.Table;
-            LayoutSettings ls = LayoutSettings;
             Columns = 1;
 
             this.SendToBack();
@@ -93,7 +91,6 @@ namespace LorneNex
             RenderMode = ToolStripRenderMode.ManagerRenderMode;
             LayoutStyle = ToolStripLayoutStyle.Table;
 
-            LayoutSettings ls = LayoutSettings;
             Columns = 1;
         }
 
@@ -457,7 +454,6 @@ namespace LorneNex
 
                                             if (command != null)
                                             {
-                                                command.attributes.getNamedItem("xref");
                                                 // The command element is a reference that the
                                                 // document cache resolves to the full command
                                                 // definition.
@@ -476,7 +472,6 @@ namespace LorneNex
                                             }
                                             else if (subMenu != null)
                                             {
-                                                subMenu.attributes.getNamedItem("xref");
                                                 var obj = XPersist.DocCache.Resolve(subMenu);
                                                 doc.nodeset = obj;
                                                 IXMLDOMNode singleMenu = ((IXMLDOMNodeList)doc.nodeset).get_item(0);

@@ -1355,8 +1355,6 @@ namespace LorneNex
             // below is still reset.
             if (dropReferenceIndex != null)
             {
-                System.Drawing.Point p = this.PointToClient(new Point(e.X, e.Y));
-
                 int nIndex = dropReferenceIndex.Value;
                 // An item already in this menu is matched by ID and removed before it is
                 // re-inserted, so a drag within the list moves the item rather than duplicating

@@ -9,8 +9,6 @@ namespace LorneNex
 {
 	public class MenuItem : ToolStripMenuItem, ICustomizeItem
     {
-        private DocCache docCache = new DocCacheClass();
-
         public EventHandler clickHandler;
 
         public static string TRUNCATE = "...";
@@ -164,8 +162,6 @@ namespace LorneNex
                                 break;
                             case "icon":
 
-                                IXMLDOMNode xref = child.attributes.getNamedItem("xref");
-
                                 object s = docCache.Resolve(child);
 
                                 xml_obj = new XmlObjectClass();
@@ -210,8 +206,6 @@ namespace LorneNex
                                     break;
                                 case "icon":
 
-                                    IXMLDOMNode xref = child.attributes.getNamedItem("xref");
-
                                     object s = Customize.Common.XPersist.DocCache.Resolve(child);
 
                                     xml_obj = new XmlObjectClass();
@@ -239,8 +233,6 @@ namespace LorneNex
 
                                     if(commandReference != null)
                                     {
-                                        IXMLDOMNode commandUID = commandReference.attributes.getNamedItem("xref");
-
                                         object r = Customize.Common.XPersist.DocCache.Resolve(commandReference);
 
                                         xml.nodeset = r;
@@ -260,8 +252,6 @@ namespace LorneNex
                                     }
                                     else if(submenuReference != null)
                                     {
-                                        IXMLDOMNode submenuUID = submenuReference.attributes.getNamedItem("xref");
-
                                         object r = Customize.Common.XPersist.DocCache.Resolve(submenuReference);
 
                                         xml.nodeset = r;

@@ -28,7 +28,7 @@ namespace LorneNex
             Command = "";
             Tool = "";
             MouseButton = "";
-            this.Culture = new Culture(); ;
+            this.Culture = new Culture();
             this.Accelerator = new Accelerator();
         }
 
@@ -114,7 +114,6 @@ namespace LorneNex
                         IXMLDOMNode keyNode = nodeNode.selectSingleNode("key");
                         if (keyNode != null)
                         {
-                            var xref = keyNode.attributes.getNamedItem("xref");
                             var node = XPersist.DocCache.Resolve(keyNode);
                             XmlObject o = new XmlObjectClass();
                             o.nodeset = node;

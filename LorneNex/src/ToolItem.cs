@@ -88,8 +88,6 @@ namespace LorneNex
 
         public string urlName { get; set; }
 
-        private DocCache docCache = new DocCacheClass();
-
         // Methods
         public ToolItem()
         {
@@ -187,11 +185,6 @@ namespace LorneNex
 
         public void Parse(IXMLDOMNode node)
         {
-            XmlObject XmlObj = new XmlObjectClass();
-            DocCache docCache = new DocCacheClass();
-            XmlObj = new XmlObjectClass();
-            string nodeName = node.nodeName.ToLower();
-
             // Throws NullReferenceException if the node has no "guid" attribute.
             this.GUID = node.attributes.getNamedItem("guid").text;
             foreach (IXMLDOMNode child in node.childNodes)
