@@ -11,7 +11,6 @@ namespace LorneNex
     public class Accelerator
     {
         public string GUID { get; set; }
-        // Properties
         public string ID { get; set; }
 
         public bool AltKey { get; set; }
@@ -61,7 +60,6 @@ namespace LorneNex
         public bool ShiftKey { get; set; }
 
 
-        // Methods
         public Accelerator()
         {
             this.Name = Localize.Translate("HotKey_None", "");

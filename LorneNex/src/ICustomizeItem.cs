@@ -8,7 +8,6 @@ namespace LorneNex
     /// </summary>
     public interface ICustomizeItem
     {
-        // Properties
         string ID { get; set; }
         string GUID { get; set; }
         string Name { get; set; }

@@ -219,7 +219,7 @@ namespace LorneNex
 
                                     break;
                                 case "item":
-                                    ///Menu item node
+                                    // Menu item node
                                     int pos = 0;
                                     string xrefguid = child.attributes.getNamedItem("guid").text;
                                     IXMLDOMNode posNode = child.selectSingleNode("pos");
@@ -273,7 +273,7 @@ namespace LorneNex
                                     }
                                     else
                                     {
-                                        ///Separator
+                                        // Separator
                                         Separator separator = new Separator();
                                         separator.ID = xrefguid;
                                         separator.Position = pos;

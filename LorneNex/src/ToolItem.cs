@@ -20,7 +20,6 @@ namespace LorneNex
         public static string TRUNCATE = "...";
         public static int TRUNCATE_LIMIT = 18;
 
-        // Properties
         public string accessControl { get; set; }
 
         public EventHandler clickHandler;
@@ -88,7 +87,6 @@ namespace LorneNex
 
         public string urlName { get; set; }
 
-        // Methods
         public ToolItem()
         {
             this.Shortcut = new Shortcut();
@@ -180,7 +178,6 @@ namespace LorneNex
             this.clickHandler = clickHandler;
         }
 
-        // Nested Types
         #region XML To/From
 
         public void Parse(IXMLDOMNode node)
