@@ -276,7 +276,7 @@ namespace LorneNex
             {
                 XPersist.init();
                 // Only the first node of the nodeset is parsed.
-                Parse(url, ((IXMLDOMNodeList)((IXmlObject)x).nodeset).get_item(0).selectSingleNode(xpath));
+                Parse(url, ((IXMLDOMNodeList)x.nodeset).get_item(0).selectSingleNode(xpath));
                 // Resource definitions carry no shortcut, so reading one is skipped for them.
                 if (!xpath.Contains("resources"))
                 {
@@ -306,18 +306,18 @@ namespace LorneNex
                 IXMLDOMAttribute attribute = XPersist.doc.createAttribute("guid");
                 // The stored ID is reused only when create is true and an ID exists. Every other
                 // call gets a freshly generated ID, so the menu is saved as a new entry.
-                attribute.text = (create == true && ID != null && ID != "") ? ID : string.Format("com.belbevel.Menu.{0}", ((IXmlObject)XPersist.Login).GenerateUID());
+                attribute.text = (create && ID != null && ID != "") ? ID : string.Format("com.belbevel.Menu.{0}", XPersist.Login.GenerateUID());
                 mainNode.attributes.setNamedItem(attribute);
                 // ID is updated before the shortcut is written, because the shortcut records the
                 // menu ID as its target.
                 ID = attribute.text;
 
                 IXMLDOMNode node = ToXML(XPersist.doc, mainNode, create);
-                ((IXMLDOMNodeList)((IXmlObject)XPersist.Login).nodeset).get_item(0).selectSingleNode("settings/synapse/diagnosticApp/diagAppUI").appendChild(node);
+                ((IXMLDOMNodeList)XPersist.Login.nodeset).get_item(0).selectSingleNode("settings/synapse/diagnosticApp/diagAppUI").appendChild(node);
                 
                 // The menu is committed first. The shortcut is written only after that commit
                 // succeeds.
-                XPersist.Commit(((IXmlObject)XPersist.Login).GetTransaction());
+                XPersist.Commit(XPersist.Login.GetTransaction());
 
                 Shortcut.Menu = ID;
                 Shortcut.Write(XPersist.Accelerators);
@@ -337,8 +337,8 @@ namespace LorneNex
                 // that guid.
                 if (ID != null && ID != "")
                 {
-                    IXMLDOMNode root = ((IXMLDOMNodeList)((IXmlObject)XPersist.Login).nodeset).get_item(0).selectSingleNode("settings/synapse/diagnosticApp/diagAppUI");
-                    IXMLDOMNode node = ((IXMLDOMNodeList)((IXmlObject)XPersist.Login).nodeset).get_item(0).selectSingleNode(string.Format("settings/synapse/diagnosticApp/diagAppUI/menu[@guid='{0}']", ID));
+                    IXMLDOMNode root = ((IXMLDOMNodeList)XPersist.Login.nodeset).get_item(0).selectSingleNode("settings/synapse/diagnosticApp/diagAppUI");
+                    IXMLDOMNode node = ((IXMLDOMNodeList)XPersist.Login.nodeset).get_item(0).selectSingleNode(string.Format("settings/synapse/diagnosticApp/diagAppUI/menu[@guid='{0}']", ID));
                     if (node != null)
                     {
                        
@@ -347,7 +347,7 @@ namespace LorneNex
                         // a GUID.
                         if (Shortcut.GUID != null && Shortcut.GUID != "")
                         {
-                            IXMLDOMNode shortcutNode = ((IXMLDOMNodeList)((IXmlObject)XPersist.Login).nodeset).get_item(0).selectSingleNode(string.Format("settings/synapse/diagnosticApp/diagAppUI/shortcut[@guid='{0}']", Shortcut.GUID));
+                            IXMLDOMNode shortcutNode = ((IXMLDOMNodeList)XPersist.Login.nodeset).get_item(0).selectSingleNode(string.Format("settings/synapse/diagnosticApp/diagAppUI/shortcut[@guid='{0}']", Shortcut.GUID));
                             if (shortcutNode != null)
                             {
                                 root.removeChild(shortcutNode);
@@ -355,7 +355,7 @@ namespace LorneNex
                         }
 
                         // Both removals are committed in one transaction.
-                        XPersist.Commit(((IXmlObject)XPersist.Login).GetTransaction());
+                        XPersist.Commit(XPersist.Login.GetTransaction());
                     }
                 }
             }
@@ -543,7 +543,7 @@ namespace LorneNex
                     attribute = doc.createAttribute("guid");
                     // Each item's saved guid follows the same rule as the menu guid. The existing
                     // GUID is kept only when create is true; otherwise a new one is generated.
-                    attribute.text = (create == true && ((ICustomizeItem) Items[i]).GUID != null && ((ICustomizeItem) Items[i]).GUID != "") ? ((ICustomizeItem) Items[i]).GUID : ((IXmlObject) XPersist.Login).GenerateUID();
+                    attribute.text = (create && ((ICustomizeItem) Items[i]).GUID != null && ((ICustomizeItem) Items[i]).GUID != "") ? ((ICustomizeItem) Items[i]).GUID : XPersist.Login.GenerateUID();
                     
                     // Items that are neither Separator nor MenuItem are not saved.
                     if (Items[i] is Separator)

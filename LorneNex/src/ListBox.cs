@@ -303,23 +303,23 @@ namespace LorneNex
                 }
                 if (((MenuItem)item).Image != null)
                     cursorGraphics.DrawImage(((MenuItem)item).Image, new Rectangle(new Point(2, 0), new Size(16, 16)));
-                cursorGraphics.DrawString(((MenuItem)item).DisplayName, f, Brushes.Black, (float)(BackgroundBrush.Image.Width - 5), (float)(4));
+                cursorGraphics.DrawString(((MenuItem)item).DisplayName, f, Brushes.Black, BackgroundBrush.Image.Width - 5, 4);
             }
             else if (item is Separator)
             {
                 Pen B = new Pen(Color.DarkGray);
-                int d = (int)(height / 2);
-                cursorGraphics.DrawLine(B, (int)(24), d, width - 4, d);
+                int d = height / 2;
+                cursorGraphics.DrawLine(B, 24, d, width - 4, d);
                 B.Dispose();
                 B = new Pen(Color.Gray);
-                cursorGraphics.DrawLine(B, (int)(24), d + 1, width - 3, d + 1);
+                cursorGraphics.DrawLine(B, 24, d + 1, width - 3, d + 1);
                 B.Dispose();
             }
             else if (item is ToolItem)
             {
                 if (((ToolItem)item).Image != null)
                     cursorGraphics.DrawImage(((ToolItem)item).Image, new Rectangle(new Point(2, 0), new Size(16, 16)));
-                cursorGraphics.DrawString(((ToolItem)item).DisplayName, f, Brushes.Black, (float)(BackgroundBrush.Image.Width - 5), (float)(4));
+                cursorGraphics.DrawString(((ToolItem)item).DisplayName, f, Brushes.Black, BackgroundBrush.Image.Width - 5, 4);
             }
             cursorGraphics.Flush();
             IntPtr nHandle = cursorBitmap.GetHicon();
@@ -358,18 +358,18 @@ namespace LorneNex
                         e.Graphics.DrawImage(item.Image, new Rectangle(new Point(rect.Left + 4, rect.Top), new Size(16, 16)));
                     // Factory accelerators are greyed while drop-downs are disabled.
                     SolidBrush brush = item.Shortcut.Accelerator.IsFactory && DisableDropDowns ? new SolidBrush(Color.LightGray) : new SolidBrush(e.ForeColor);
-                    e.Graphics.DrawString(item.DisplayName, this.Font, brush, (float)(rect.Left + 32), (float)(rect.Top + 4));
-                    e.Graphics.DrawString(item.Shortcut.Accelerator.DisplayName, this.Font, brush, (float)(rect.Left + 164), (float)(rect.Top + 4));
+                    e.Graphics.DrawString(item.DisplayName, this.Font, brush, rect.Left + 32, rect.Top + 4);
+                    e.Graphics.DrawString(item.Shortcut.Accelerator.DisplayName, this.Font, brush, rect.Left + 164, rect.Top + 4);
                     brush.Dispose();
                 }
                 else if (Items[e.Index] is Separator)
                 {
                     Pen aPen = new Pen(Color.DarkGray);
                     int y = rect.Top + ItemHeight / 2;
-                    e.Graphics.DrawLine(aPen, (int)(rect.Left + 32 + 4), y, rect.Right - 4, y);
+                    e.Graphics.DrawLine(aPen, rect.Left + 32 + 4, y, rect.Right - 4, y);
                     aPen.Dispose();
                     aPen = new Pen(Color.Gray);
-                    e.Graphics.DrawLine(aPen, (int)(rect.Left + 32 + 5), y + 1, rect.Right - 3, y + 1);
+                    e.Graphics.DrawLine(aPen, rect.Left + 32 + 5, y + 1, rect.Right - 3, y + 1);
                     aPen.Dispose();
                 }
                 else if (Items[e.Index] is ToolItem)
@@ -381,8 +381,8 @@ namespace LorneNex
                     // Tool items are drawn in blue, or white when selected, to set them apart from
                     // commands.
                     SolidBrush brush = (e.State & DrawItemState.Selected) == DrawItemState.Selected ? new SolidBrush(Color.White) : new SolidBrush(Color.Blue);
-                    e.Graphics.DrawString(item.DisplayName, this.Font, brush, (float)(rect.Left + 32), (float)(rect.Top + 4));
-                    e.Graphics.DrawString(item.Shortcut.Accelerator.DisplayName, this.Font, brush, (float)(rect.Left + 164), (float)(rect.Top + 4));
+                    e.Graphics.DrawString(item.DisplayName, this.Font, brush, rect.Left + 32, rect.Top + 4);
+                    e.Graphics.DrawString(item.Shortcut.Accelerator.DisplayName, this.Font, brush, rect.Left + 164, rect.Top + 4);
                     brush.Dispose();
                 }
                 if (dropReferenceIndex != null)
@@ -390,11 +390,11 @@ namespace LorneNex
                     Pen aPen = new Pen(Color.BlueViolet, 3);
                     if (dropReferenceIndex == e.Index)
                     {
-                        e.Graphics.DrawLine(aPen, (int)(rect.Left), (int)(rect.Top), (int)(rect.Right), (int)(rect.Top));
+                        e.Graphics.DrawLine(aPen, rect.Left, rect.Top, rect.Right, rect.Top);
                     }
                     else if (dropReferenceIndex == -1 && e.Index == Items.Count - 1)
                     {
-                        e.Graphics.DrawLine(aPen, (int)(rect.Left), (int)(rect.Bottom), (int)(rect.Right), (int)(rect.Bottom));
+                        e.Graphics.DrawLine(aPen, rect.Left, rect.Bottom, rect.Right, rect.Bottom);
                     }
                     aPen.Dispose();
                 }
@@ -630,7 +630,7 @@ namespace LorneNex
 
             // The new menu node gets a generated guid and is appended to diagAppUI right away. It
             // is not committed until Write.
-            XmlMenu = XPersist.doc.createNode((DOMNodeType.NODE_ELEMENT), "menu", "");
+            XmlMenu = XPersist.doc.createNode(DOMNodeType.NODE_ELEMENT, "menu", "");
             IXMLDOMAttribute uuid = XPersist.doc.createAttribute("guid");
             uuid.text = String.Format("com.belbevel.Menu.{0}", XPersist.Menu.GenerateUID());
             XmlMenu.attributes.setNamedItem(uuid);
@@ -820,7 +820,7 @@ namespace LorneNex
                 XPersist.DocCache.Rollback();
 
                 XPersist.setup(XPersist.Copy);
-                IXMLDOMNode diagnostics = XPersist.doc.createNode((DOMNodeType.NODE_ELEMENT), "menu", "");
+                IXMLDOMNode diagnostics = XPersist.doc.createNode(DOMNodeType.NODE_ELEMENT, "menu", "");
                 IXMLDOMAttribute uuid = XPersist.doc.createAttribute("guid");
                 // The copy gets a fresh GUID, written through the setter onto XmlMenu too (detached
                 // by the rollback above), so a later Write replaces the copy, not the first menu.
@@ -1239,24 +1239,24 @@ namespace LorneNex
             try
             {
                 IXMLDOMAttribute attribute = doc.createAttribute("guid");
-                IXMLDOMNode columnCount = doc.createNode((DOMNodeType.NODE_ELEMENT), "columnCount", "");
+                IXMLDOMNode columnCount = doc.createNode(DOMNodeType.NODE_ELEMENT, "columnCount", "");
                 columnCount.text = this.Columns.ToString();
                 parent.appendChild(columnCount);
 
-                IXMLDOMNode shareWith = doc.createNode((DOMNodeType.NODE_ELEMENT), "shareWithOthers", "");
+                IXMLDOMNode shareWith = doc.createNode(DOMNodeType.NODE_ELEMENT, "shareWithOthers", "");
                 shareWith.text = this.Shared.ToString().ToLower();
                 parent.appendChild(shareWith);
 
-                IXMLDOMNode skin = doc.createNode((DOMNodeType.NODE_ELEMENT), "skin", "");
+                IXMLDOMNode skin = doc.createNode(DOMNodeType.NODE_ELEMENT, "skin", "");
                 IXMLDOMAttribute xrefSkin = doc.createAttribute("xref");
                 xrefSkin.text = String.Format("{0}#{1}", XPersist.FactoryXref, Skin);
                 skin.attributes.setNamedItem(xrefSkin);
                 parent.appendChild(skin);
 
-                IXMLDOMNode content = doc.createNode((DOMNodeType.NODE_ELEMENT), "content", "");
+                IXMLDOMNode content = doc.createNode(DOMNodeType.NODE_ELEMENT, "content", "");
                 parent.appendChild(content);
 
-                IXMLDOMNode name = doc.createNode((DOMNodeType.NODE_ELEMENT), "name", "");
+                IXMLDOMNode name = doc.createNode(DOMNodeType.NODE_ELEMENT, "name", "");
                 name.text = this.Caption;
                 content.appendChild(name);
 
