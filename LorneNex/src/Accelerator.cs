@@ -25,16 +25,16 @@ namespace LorneNex
         {
             get
             {
-                string d = "";
+                string displayName = "";
                 if (this.HotKey != Localize.Translate("HotKey_None", ""))
                 {
-                    d = string.Format("{0}{1}{2}{3}", 
+                    displayName = string.Format("{0}{1}{2}{3}", 
                         this.CtrlKey ? CtrlText + "+" : "",
                         this.AltKey ? AltText + "+" : "", 
                         this.ShiftKey ? ShiftText + "+" : "", 
                         this.Name);
                 }
-                return d;
+                return displayName;
             }
         }
         public string Name

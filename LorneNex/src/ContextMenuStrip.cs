@@ -129,7 +129,7 @@ namespace LorneNex
             // The index is taken after that removal, so it refers to the list as it will look once
             // the item is reinserted.
             // A point below the last row, over no item, counts as the end of the list.
-            int oldIndex = boundItem == null ? Items.Count : Items.IndexOf(boundItem);
+            int targetIndex = boundItem == null ? Items.Count : Items.IndexOf(boundItem);
 
             // Rows are treated as 22 pixels tall. A remainder of 0–1 or 12–21 counts as the lower
             // part of the row under the cursor, and the item goes after it. Otherwise it goes
@@ -139,9 +139,9 @@ namespace LorneNex
             {
                 // Inserting after the last row would be past the end, so the item is appended
                 // instead.
-                if (oldIndex + 1 < Items.Count)
+                if (targetIndex + 1 < Items.Count)
                 {
-                    Items.Insert(oldIndex + 1, item);
+                    Items.Insert(targetIndex + 1, item);
                 }
                 else
                 {
@@ -150,7 +150,7 @@ namespace LorneNex
             }
             else
             {
-                Items.Insert(oldIndex, item);
+                Items.Insert(targetIndex, item);
             }            
         }
 
@@ -186,19 +186,19 @@ namespace LorneNex
                 Refresh();
                 
                 Point clientPoint = this.PointToClient(new Point(e.X, e.Y));
-                ToolStripItem draggedItem = this.GetItemAt(clientPoint);
+                ToolStripItem hoveredItem = this.GetItemAt(clientPoint);
                 // Over padding or the empty space below the last row there is no edge to mark.
-                if (draggedItem == null)
+                if (hoveredItem == null)
                     return;
-                int draggedIndex = Items.IndexOf(draggedItem);
+                int hoveredIndex = Items.IndexOf(hoveredItem);
                 int ySummation = 0;
                 int yTopRemainder = clientPoint.Y;
                 int offset = 0;
-                int itemHeight = draggedItem.Size.Height;
+                int itemHeight = hoveredItem.Size.Height;
                 foreach (ToolStripItem item in Items)
                 {
                     ySummation += item.Size.Height;
-                    if (Items.IndexOf(draggedItem) == Items.IndexOf(item))
+                    if (Items.IndexOf(hoveredItem) == Items.IndexOf(item))
                     {
                         break;
                     }
@@ -218,8 +218,8 @@ namespace LorneNex
                 using (Pen myPen  = new Pen(System.Drawing.Color.Blue, 3))
                 using (Graphics graphics = CreateGraphics())
                 {
-                    Console.WriteLine(string.Format("i= {0} Y={1} ySummation={2} offset={3} itemHeight={4} {5} {6}", draggedIndex, clientPoint.Y, ySummation, offset, itemHeight, draggedItem is Separator, draggedItem.Name));
-                    graphics.DrawLine(myPen, draggedItem.ContentRectangle.Left, draggedItem.ContentRectangle.Top + ySummation - offset, draggedItem.ContentRectangle.Right, draggedItem.ContentRectangle.Top + ySummation - offset);
+                    Console.WriteLine(string.Format("i= {0} Y={1} ySummation={2} offset={3} itemHeight={4} {5} {6}", hoveredIndex, clientPoint.Y, ySummation, offset, itemHeight, hoveredItem is Separator, hoveredItem.Name));
+                    graphics.DrawLine(myPen, hoveredItem.ContentRectangle.Left, hoveredItem.ContentRectangle.Top + ySummation - offset, hoveredItem.ContentRectangle.Right, hoveredItem.ContentRectangle.Top + ySummation - offset);
                 }
             }
             else

@@ -61,7 +61,7 @@ namespace LorneNex
                     // node carries "guid" and is read directly. An xref takes precedence over a
                     // guid.
                     MSXML2.IXMLDOMNode xref = node.attributes.getNamedItem("xref");
-                    MSXML2.IXMLDOMNode guidXref = node.attributes.getNamedItem("guid");
+                    MSXML2.IXMLDOMNode guidAttribute = node.attributes.getNamedItem("guid");
 
                     if (xref != null)
                     {
@@ -76,9 +76,9 @@ namespace LorneNex
 
                         cultureNode = ((MSXML2.IXMLDOMNodeList)xref_obj.nodeset)[0];
                     }
-                    else if (guidXref != null)
+                    else if (guidAttribute != null)
                     {
-                        Xref = guidXref.text;
+                        Xref = guidAttribute.text;
                         cultureNode = node;
                     }
 

@@ -32,21 +32,21 @@ namespace LorneNex
 
                         MemoryStream ms = new MemoryStream(bytes, true);
 
-                        Bitmap b = null;
+                        Bitmap bitmap = null;
                         
                         // Only a lowercase ".ico" suffix takes the icon path. Any other suffix is
                         // decoded as a bitmap.
                         if (url.EndsWith(".ico"))
                         {
                             using (System.Drawing.Icon icon = new System.Drawing.Icon(ms))
-                                b = icon.ToBitmap();
+                                bitmap = icon.ToBitmap();
                         }
                         else
                         {
-                            b = new Bitmap(ms);
+                            bitmap = new Bitmap(ms);
                         }
 
-                        data.Add(id, b);
+                        data.Add(id, bitmap);
                     }
                     catch (Exception){
                         // If the download or decode fails, the file name after the last '/' is
@@ -60,21 +60,21 @@ namespace LorneNex
                             Stream stream = Assembly.GetExecutingAssembly()
                                   .GetManifestResourceStream($"LorneNex.res.images.{localUrl}");
 
-                            Bitmap b = null;
+                            Bitmap bitmap = null;
 
                             if (url.EndsWith(".ico"))
                             {
                                 using (System.Drawing.Icon icon = new System.Drawing.Icon(stream))
-                                    b = icon.ToBitmap();
+                                    bitmap = icon.ToBitmap();
                             }
                             else
                             {
-                                b = new Bitmap(stream);
+                                bitmap = new Bitmap(stream);
                             }
 
                             // When both sources fail, the exception is swallowed and the method
                             // returns null.
-                            data.Add(id, b);
+                            data.Add(id, bitmap);
 
                         }
                         catch (Exception)

@@ -199,17 +199,17 @@ namespace LorneNex
         #endregion
 
         #region " ListBox Constructor, Methods and Events "
-        public ListBox(bool AllowDrop, bool DisableDropDowns)
-            : this(AllowDrop)
+        public ListBox(bool allowDrop, bool disableDropDowns)
+            : this(allowDrop)
         {
-            this.DisableDropDowns = DisableDropDowns;
+            this.DisableDropDowns = disableDropDowns;
         }
 
         /// <summary>
         /// The setters run while XmlMenu is null, so only the fields change. Dirty is cleared at
         /// the end because several setters mark it.
         /// </summary>
-        public ListBox(bool AllowDrop)
+        public ListBox(bool allowDrop)
             : base()
         {
             GUID = "";
@@ -223,7 +223,7 @@ namespace LorneNex
             FontSize = 8;
             Columns = 1;
             Shared = false;
-            this.AllowDrop = AllowDrop;
+            this.AllowDrop = allowDrop;
             this.Dirty = false;
 
             this.FormattingEnabled = true;
@@ -233,7 +233,7 @@ namespace LorneNex
 
             // The scroll timer and drop handler exist only for lists that accept drops. OnDragDrop
             // uses scrollTimer, and it is registered only here.
-            if (AllowDrop)
+            if (allowDrop)
             {
                 this.components = new System.ComponentModel.Container();
                 this.scrollTimer = new System.Windows.Forms.Timer(this.components);
@@ -298,8 +298,8 @@ namespace LorneNex
             {
                 if (((MenuItem)item).DropDownItems.Count > 0 && this.PopupBitmap != null)
                 {
-                    int A = height / 2 - this.PopupBitmap.Height / 2;
-                    cursorGraphics.DrawImage(PopupBitmap, new Point(width - 8, A));
+                    int popupTop = height / 2 - this.PopupBitmap.Height / 2;
+                    cursorGraphics.DrawImage(PopupBitmap, new Point(width - 8, popupTop));
                 }
                 if (((MenuItem)item).Image != null)
                     cursorGraphics.DrawImage(((MenuItem)item).Image, new Rectangle(new Point(2, 0), new Size(16, 16)));
@@ -307,13 +307,13 @@ namespace LorneNex
             }
             else if (item is Separator)
             {
-                Pen B = new Pen(Color.DarkGray);
-                int d = height / 2;
-                cursorGraphics.DrawLine(B, 24, d, width - 4, d);
-                B.Dispose();
-                B = new Pen(Color.Gray);
-                cursorGraphics.DrawLine(B, 24, d + 1, width - 3, d + 1);
-                B.Dispose();
+                Pen pen = new Pen(Color.DarkGray);
+                int y = height / 2;
+                cursorGraphics.DrawLine(pen, 24, y, width - 4, y);
+                pen.Dispose();
+                pen = new Pen(Color.Gray);
+                cursorGraphics.DrawLine(pen, 24, y + 1, width - 3, y + 1);
+                pen.Dispose();
             }
             else if (item is ToolItem)
             {
@@ -351,8 +351,8 @@ namespace LorneNex
                     {
                         // The popup arrow is centred vertically. For example, ItemHeight 20 and an
                         // 8-pixel bitmap place it 6 pixels below the row top.
-                        int H = ItemHeight / 2 - PopupBitmap.Height / 2;
-                        e.Graphics.DrawImage(PopupBitmap, new Point(rect.Right - PopupBitmap.Width - 16, rect.Top + H));
+                        int popupTop = ItemHeight / 2 - PopupBitmap.Height / 2;
+                        e.Graphics.DrawImage(PopupBitmap, new Point(rect.Right - PopupBitmap.Width - 16, rect.Top + popupTop));
                     }
                     if (item.Image != null)
                         e.Graphics.DrawImage(item.Image, new Rectangle(new Point(rect.Left + 4, rect.Top), new Size(16, 16)));
@@ -635,8 +635,8 @@ namespace LorneNex
             uuid.text = String.Format("com.belbevel.Menu.{0}", XPersist.Menu.GenerateUID());
             XmlMenu.attributes.setNamedItem(uuid);
             GUID = uuid.text;
-            IXMLDOMNode diagnostics = ToXML(XPersist.doc, XmlMenu);
-            XPersist.Menu.nodeset.get_item(0).selectSingleNode("settings/synapse/diagnosticApp/diagAppUI").appendChild(diagnostics);
+            IXMLDOMNode menuNode = ToXML(XPersist.doc, XmlMenu);
+            XPersist.Menu.nodeset.get_item(0).selectSingleNode("settings/synapse/diagnosticApp/diagAppUI").appendChild(menuNode);
         }
         #endregion
 
@@ -820,15 +820,15 @@ namespace LorneNex
                 XPersist.DocCache.Rollback();
 
                 XPersist.setup(XPersist.Copy);
-                IXMLDOMNode diagnostics = XPersist.doc.createNode(DOMNodeType.NODE_ELEMENT, "menu", "");
+                IXMLDOMNode menuNode = XPersist.doc.createNode(DOMNodeType.NODE_ELEMENT, "menu", "");
                 IXMLDOMAttribute uuid = XPersist.doc.createAttribute("guid");
                 // The copy gets a fresh GUID, written through the setter onto XmlMenu too (detached
                 // by the rollback above), so a later Write replaces the copy, not the first menu.
                 uuid.text = String.Format("com.belbevel.Menu.{0}", XPersist.Login.GenerateUID());
                 GUID = uuid.text;
-                diagnostics.attributes.setNamedItem(uuid);
-                diagnostics = ToXML(XPersist.doc, diagnostics);
-                XPersist.Copy.nodeset.get_item(0).selectSingleNode("settings/synapse/diagnosticApp/diagAppUI").appendChild(diagnostics);
+                menuNode.attributes.setNamedItem(uuid);
+                menuNode = ToXML(XPersist.doc, menuNode);
+                XPersist.Copy.nodeset.get_item(0).selectSingleNode("settings/synapse/diagnosticApp/diagAppUI").appendChild(menuNode);
                 XPersist.Commit(XPersist.Copy.GetTransaction());
 
                 if (!Default)
@@ -1150,13 +1150,13 @@ namespace LorneNex
                                     
                                     foreach (IXMLDOMNode menuItem in query)
                                     {
-                                        int p = 0;
-                                        string g = menuItem.attributes.getNamedItem("guid").text;
+                                        int position = 0;
+                                        string guid = menuItem.attributes.getNamedItem("guid").text;
 
                                         IXMLDOMNode pos = menuItem.selectSingleNode("pos");
                                         if (pos != null)
                                         {
-                                            Int32.TryParse(pos.text, out p);
+                                            Int32.TryParse(pos.text, out position);
                                         }
                                         IXMLDOMNode command = menuItem.selectSingleNode("command");
                                         IXMLDOMNode submenu = menuItem.selectSingleNode("submenu");
@@ -1173,7 +1173,7 @@ namespace LorneNex
 
                                                 MenuItem mi = new MenuItem();
                                                 mi.Parse(cmdMenuItem);
-                                                mi.Position = p;
+                                                mi.Position = position;
 
                                                 Items.Add(mi);
                                                 if (clickHandler != null)
@@ -1190,7 +1190,7 @@ namespace LorneNex
                                                 IXMLDOMNode cmdMenuItem = x.nodeset.get_item(0);
                                                 MenuItem mi = new MenuItem();
                                                 mi.Parse(cmdMenuItem);
-                                                mi.Position = p;
+                                                mi.Position = position;
                                                 // Items loaded from a submenu reference are marked
                                                 // as able to pop up, which drives the popup arrow in
                                                 // OnDrawItem.
@@ -1206,9 +1206,9 @@ namespace LorneNex
                                         else
                                         {
                                             Separator sep = new Separator();
-                                            sep.ID = g;
-                                            sep.GUID = g;
-                                            sep.Position = p;
+                                            sep.ID = guid;
+                                            sep.GUID = guid;
+                                            sep.Position = position;
                                             Items.Add(sep);
                                             if (clickHandler != null)
                                                 sep.Click += clickHandler;

@@ -141,9 +141,9 @@ namespace LorneNex
                         switch (child.nodeName)
                         {
                             case "name":
-                                string hold = Customize.Common.Localize.Translate(child.text, "");
-                                Name = hold;
-                                Text = hold;
+                                string translatedName = Customize.Common.Localize.Translate(child.text, "");
+                                Name = translatedName;
+                                Text = translatedName;
                                 ToolTipText = Name;
 
                                 break;
@@ -198,9 +198,9 @@ namespace LorneNex
                             switch (child.nodeName.ToLower())
                             {
                                 case "name":
-                                    string hold = Customize.Common.Localize.Translate(child.text, "");
-                                    Name = hold;
-                                    Text = hold;
+                                    string translatedName = Customize.Common.Localize.Translate(child.text, "");
+                                    Name = translatedName;
+                                    Text = translatedName;
                                     ToolTipText = Name;
 
                                     break;

@@ -51,7 +51,7 @@ namespace LorneNex
             try
             {
                 int value = 0;
-                bool flag = false;
+                bool redundancy = false;
                 XPersist.init();
                 XPersist.setup(x);
                 if (x != null)
@@ -60,28 +60,28 @@ namespace LorneNex
                     IXMLDOMNode settings = x.nodeset.item[0].selectSingleNode(xpath);
                     if(settings != null)
                     {
-                        IXMLDOMNode coordinatesNode = settings.selectSingleNode("maxRecentlyUsedCount");
-                        if (coordinatesNode != null)
+                        IXMLDOMNode valueNode = settings.selectSingleNode("maxRecentlyUsedCount");
+                        if (valueNode != null)
                         {
-                            Int32.TryParse(coordinatesNode.text, out value);
+                            Int32.TryParse(valueNode.text, out value);
                             RecentlyUsed = value;
                         }
-                        coordinatesNode = settings.selectSingleNode("maxFreqUsedCount");
-                        if (coordinatesNode != null)
+                        valueNode = settings.selectSingleNode("maxFreqUsedCount");
+                        if (valueNode != null)
                         {
-                            Int32.TryParse(coordinatesNode.text, out value);
+                            Int32.TryParse(valueNode.text, out value);
                             FrequentlyUsed = value;
                         }
-                        coordinatesNode = settings.selectSingleNode("displayRedundantCmd");
-                        if (coordinatesNode != null)
+                        valueNode = settings.selectSingleNode("displayRedundantCmd");
+                        if (valueNode != null)
                         {
-                            Boolean.TryParse(coordinatesNode.text, out flag);
-                            Redundancy = flag;
+                            Boolean.TryParse(valueNode.text, out redundancy);
+                            Redundancy = redundancy;
                         }
-                        coordinatesNode = settings.selectSingleNode("fontSizePt");
-                        if (coordinatesNode != null)
+                        valueNode = settings.selectSingleNode("fontSizePt");
+                        if (valueNode != null)
                         {
-                            Int32.TryParse(coordinatesNode.text, out value);
+                            Int32.TryParse(valueNode.text, out value);
                             FontSize = value;
                         }
                     }

@@ -75,8 +75,8 @@ namespace LorneNex
                     {
                         // shortcut is the menu, command or tool child element, so its parent is
                         // the shortcut element that holds guid, key and the modifiers.
-                        IXMLDOMNode nodeNode = shortcut.parentNode;
-                        GUID = nodeNode.attributes.getNamedItem("guid").text;
+                        IXMLDOMNode shortcutNode = shortcut.parentNode;
+                        GUID = shortcutNode.attributes.getNamedItem("guid").text;
 
                         // load the menu or command referenced by the Shortcut
                         if (x.nodeset.item[0].selectSingleNode(String.Format("{0}/../shortcut[substring-after(menu/@xref,'#')='{1}' and substring-after(culture/@xref,'#')='{2}']/menu", xpath, Menu.Replace("#", ""), LorneNex.Culture.GetCulture(Localize.GetCulture()).Xref)) != null)
@@ -105,13 +105,13 @@ namespace LorneNex
                         }
 
                         //Parse culture
-                        IXMLDOMNode cultureNode = nodeNode.selectSingleNode("culture");
+                        IXMLDOMNode cultureNode = shortcutNode.selectSingleNode("culture");
                         if (cultureNode != null)
                         {
                             this.Culture.Parse(cultureNode);
                         }
 
-                        IXMLDOMNode keyNode = nodeNode.selectSingleNode("key");
+                        IXMLDOMNode keyNode = shortcutNode.selectSingleNode("key");
                         if (keyNode != null)
                         {
                             var node = XPersist.DocCache.Resolve(keyNode);
@@ -121,7 +121,7 @@ namespace LorneNex
                             this.Accelerator.Parse(accNode);
                         }
 
-                        IXMLDOMNode mouseButtonNode = nodeNode.selectSingleNode("mouseButton");
+                        IXMLDOMNode mouseButtonNode = shortcutNode.selectSingleNode("mouseButton");
                         // A mouse button is read only when the shortcut has no key, so a key
                         // always takes precedence.
                         if (keyNode == null && mouseButtonNode != null)
@@ -135,28 +135,28 @@ namespace LorneNex
                         bool flag = false;
                         // These elements are read after Accelerator.Parse, so the values stored on
                         // the shortcut override those taken from the referenced key.
-                        IXMLDOMNode altKey = nodeNode.selectSingleNode("alt");
+                        IXMLDOMNode altKey = shortcutNode.selectSingleNode("alt");
                         if (altKey != null)
                         {
                             Boolean.TryParse(altKey.text, out flag);
                             this.Accelerator.AltKey = flag;
                         }
 
-                        IXMLDOMNode ctrlKey = nodeNode.selectSingleNode("ctrl");
+                        IXMLDOMNode ctrlKey = shortcutNode.selectSingleNode("ctrl");
                         if (ctrlKey != null)
                         {
                             Boolean.TryParse(ctrlKey.text, out flag);
                             this.Accelerator.CtrlKey = flag;
                         }
 
-                        IXMLDOMNode shiftKey = nodeNode.selectSingleNode("shift");
+                        IXMLDOMNode shiftKey = shortcutNode.selectSingleNode("shift");
                         if (shiftKey != null)
                         {
                             Boolean.TryParse(shiftKey.text, out flag);
                             this.Accelerator.ShiftKey = flag;
                         }
 
-                        IXMLDOMNode isFactory = nodeNode.selectSingleNode("isFactory");
+                        IXMLDOMNode isFactory = shortcutNode.selectSingleNode("isFactory");
                         if (isFactory != null)
                         {
                             Boolean.TryParse(isFactory.text, out flag);
