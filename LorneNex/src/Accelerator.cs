@@ -201,8 +201,7 @@ namespace LorneNex
 
         public string ToJSON()
         {
-            string json = "";
-            return json;
+            return "";
         }
 
         public override string ToString()

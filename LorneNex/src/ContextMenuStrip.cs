@@ -457,8 +457,7 @@ namespace LorneNex
                                                 // The command element is a reference that the
                                                 // document cache resolves to the full command
                                                 // definition.
-                                                var obj = XPersist.DocCache.Resolve(command);
-                                                doc.nodeset = obj;
+                                                doc.nodeset = XPersist.DocCache.Resolve(command);
                                                 IXMLDOMNode singleCommand = ((IXMLDOMNodeList)doc.nodeset).get_item(0);
                                                 MenuItem item = new MenuItem();
                                                 item.Parse(singleCommand);
@@ -472,8 +471,7 @@ namespace LorneNex
                                             }
                                             else if (subMenu != null)
                                             {
-                                                var obj = XPersist.DocCache.Resolve(subMenu);
-                                                doc.nodeset = obj;
+                                                doc.nodeset = XPersist.DocCache.Resolve(subMenu);
                                                 IXMLDOMNode singleMenu = ((IXMLDOMNodeList)doc.nodeset).get_item(0);
                                                 MenuItem item = new MenuItem();
                                                 // The handler is passed down before Parse builds the submenu's own items.

@@ -328,8 +328,7 @@ namespace LorneNex
             cursorBitmap.Dispose();
 
             //Return the drag cursor
-            Cursor newCursor = new Cursor(nHandle);
-            return newCursor;
+            return new Cursor(nHandle);
         }
         #endregion
 
@@ -1305,9 +1304,7 @@ namespace LorneNex
             }
             // Doubled braces are literal braces in String.Format. isPopup is always false for a
             // top-level menu.
-            string json = String.Format("{{guid: \"{0}\", name: \"{1}\", columnCount: {2}, isPopup: {3}, commands: [{4}]}}", GUID, Caption, Columns, "false", commands);
-
-            return json;
+            return String.Format("{{guid: \"{0}\", name: \"{1}\", columnCount: {2}, isPopup: {3}, commands: [{4}]}}", GUID, Caption, Columns, "false", commands);
         }
         #endregion
 

@@ -233,9 +233,7 @@ namespace LorneNex
 
                                     if(commandReference != null)
                                     {
-                                        object r = Customize.Common.XPersist.DocCache.Resolve(commandReference);
-
-                                        xml.nodeset = r;
+                                        xml.nodeset = Customize.Common.XPersist.DocCache.Resolve(commandReference);
 
                                         IXMLDOMNode commandNode = ((IXMLDOMNodeList)xml.nodeset)[0];
 
@@ -252,9 +250,7 @@ namespace LorneNex
                                     }
                                     else if(submenuReference != null)
                                     {
-                                        object r = Customize.Common.XPersist.DocCache.Resolve(submenuReference);
-
-                                        xml.nodeset = r;
+                                        xml.nodeset = Customize.Common.XPersist.DocCache.Resolve(submenuReference);
 
                                         IXMLDOMNode submenuNode = ((IXMLDOMNodeList)xml.nodeset)[0];
 
@@ -351,9 +347,7 @@ namespace LorneNex
 
         public string ToJSON()
         {
-            string json = $"{{id: \"{ID}\", guid: \"{GUID}\", type: \"{(CanPopup ? "Popup" : "MenuItem")}\", name: \"{Customize.Common.Json.Escape(this.Name)}\", icon: \"{IconURL}\", checked: {"false"}, disabled: {"false"}, submenu: \"{SubmenuGUID}\", pos: {Position}}}";
-
-            return json;
+            return $"{{id: \"{ID}\", guid: \"{GUID}\", type: \"{(CanPopup ? "Popup" : "MenuItem")}\", name: \"{Customize.Common.Json.Escape(this.Name)}\", icon: \"{IconURL}\", checked: false, disabled: false, submenu: \"{SubmenuGUID}\", pos: {Position}}}";
         }
 
         public override string ToString()

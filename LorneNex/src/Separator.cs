@@ -77,12 +77,9 @@ namespace LorneNex
         
         public string ToJSON()
         {
-            string separatorType = "Separator";
             // A separator is never checked, never disabled and never has a submenu. pos is
             // numeric, and every other value is quoted.
-            string json = String.Format("{{id: \"{0}\", guid: \"{1}\", type: \"{2}\", name: \"{3}\", icon: \"{4}\", checked: {5}, disabled: {6}, submenu: \"{7}\", pos: {8}}}", this.ID, this.GUID, separatorType, Customize.Common.Json.Escape(this.Name), this.IconURL, "false", "false", "", this.Position);
-            
-            return json;
+            return String.Format("{{id: \"{0}\", guid: \"{1}\", type: \"{2}\", name: \"{3}\", icon: \"{4}\", checked: {5}, disabled: {6}, submenu: \"{7}\", pos: {8}}}", this.ID, this.GUID, "Separator", Customize.Common.Json.Escape(this.Name), this.IconURL, "false", "false", "", this.Position);
         }
         
         public override string ToString()

@@ -191,8 +191,7 @@ namespace LorneNex
                     // The displayText value is localized before it is stored. All other child
                     // values are stored exactly as read.
                     case "displaytext":
-                        string val = Localize.Translate(child.text, "");
-                        this.displayText = val;
+                        this.displayText = Localize.Translate(child.text, "");
                         break;
                     case "scriptname":
                         this.scriptName = child.text;
@@ -262,9 +261,8 @@ namespace LorneNex
         {
             // Doubled braces produce literal braces in the format string. Name and IconURL are
             // escaped, so a quote or backslash in them cannot break the output.
-            string json = string.Format("{{id: \"{0}\", guid: \"{1}\", type: \"{2}\", name: \"{3}\", icon: \"{4}\", checked: {5}, disabled: {6}, submenu: \"{7}\", pos: {8}}}",
+            return string.Format("{{id: \"{0}\", guid: \"{1}\", type: \"{2}\", name: \"{3}\", icon: \"{4}\", checked: {5}, disabled: {6}, submenu: \"{7}\", pos: {8}}}",
                 this.ID, this.GUID, "MenuItem", Json.Escape(this.Name), Json.Escape(this.IconURL), "false", "false", "", this.Position);
-            return json;
         }
 
         public override string ToString()
