@@ -11,7 +11,6 @@ namespace LorneNex
     public class Accelerator
     {
         public string GUID { get; set; }
-        // Properties
         public string ID { get; set; }
 
         public bool AltKey { get; set; }
@@ -26,16 +25,16 @@ namespace LorneNex
         {
             get
             {
-                string d = "";
+                string displayName = "";
                 if (this.HotKey != Localize.Translate("HotKey_None", ""))
                 {
-                    d = string.Format("{0}{1}{2}{3}", 
+                    displayName = string.Format("{0}{1}{2}{3}", 
                         this.CtrlKey ? CtrlText + "+" : "",
                         this.AltKey ? AltText + "+" : "", 
                         this.ShiftKey ? ShiftText + "+" : "", 
                         this.Name);
                 }
-                return d;
+                return displayName;
             }
         }
         public string Name
@@ -61,7 +60,6 @@ namespace LorneNex
         public bool ShiftKey { get; set; }
 
 
-        // Methods
         public Accelerator()
         {
             this.Name = Localize.Translate("HotKey_None", "");
@@ -203,8 +201,7 @@ namespace LorneNex
 
         public string ToJSON()
         {
-            string json = "";
-            return json;
+            return "";
         }
 
         public override string ToString()

@@ -54,13 +54,11 @@ namespace LorneNex
             FontFamily = "SansSerif";
             FontSize = 8;
             Shared = false;
-            this.AllowDrop = true;
             Dirty = false;
             BoundControl = null;
             BoundPoint = new Point(0, 0);
 
             LayoutStyle = ToolStripLayoutStyle.Table;
-            LayoutSettings ls = LayoutSettings;
             Columns = 1;
 
             this.SendToBack();
@@ -93,7 +91,6 @@ namespace LorneNex
             RenderMode = ToolStripRenderMode.ManagerRenderMode;
             LayoutStyle = ToolStripLayoutStyle.Table;
 
-            LayoutSettings ls = LayoutSettings;
             Columns = 1;
         }
 
@@ -132,7 +129,7 @@ namespace LorneNex
             // The index is taken after that removal, so it refers to the list as it will look once
             // the item is reinserted.
             // A point below the last row, over no item, counts as the end of the list.
-            int oldIndex = boundItem == null ? Items.Count : Items.IndexOf(boundItem);
+            int targetIndex = boundItem == null ? Items.Count : Items.IndexOf(boundItem);
 
             // Rows are treated as 22 pixels tall. A remainder of 0–1 or 12–21 counts as the lower
             // part of the row under the cursor, and the item goes after it. Otherwise it goes
@@ -142,9 +139,9 @@ namespace LorneNex
             {
                 // Inserting after the last row would be past the end, so the item is appended
                 // instead.
-                if (oldIndex + 1 < Items.Count)
+                if (targetIndex + 1 < Items.Count)
                 {
-                    Items.Insert(oldIndex + 1, item);
+                    Items.Insert(targetIndex + 1, item);
                 }
                 else
                 {
@@ -153,7 +150,7 @@ namespace LorneNex
             }
             else
             {
-                Items.Insert(oldIndex, item);
+                Items.Insert(targetIndex, item);
             }            
         }
 
@@ -189,19 +186,19 @@ namespace LorneNex
                 Refresh();
                 
                 Point clientPoint = this.PointToClient(new Point(e.X, e.Y));
-                ToolStripItem draggedItem = this.GetItemAt(clientPoint);
+                ToolStripItem hoveredItem = this.GetItemAt(clientPoint);
                 // Over padding or the empty space below the last row there is no edge to mark.
-                if (draggedItem == null)
+                if (hoveredItem == null)
                     return;
-                int draggedIndex = Items.IndexOf(draggedItem);
+                int hoveredIndex = Items.IndexOf(hoveredItem);
                 int ySummation = 0;
                 int yTopRemainder = clientPoint.Y;
                 int offset = 0;
-                int itemHeight = draggedItem.Size.Height;
+                int itemHeight = hoveredItem.Size.Height;
                 foreach (ToolStripItem item in Items)
                 {
                     ySummation += item.Size.Height;
-                    if (Items.IndexOf(draggedItem) == Items.IndexOf(item))
+                    if (Items.IndexOf(hoveredItem) == Items.IndexOf(item))
                     {
                         break;
                     }
@@ -221,8 +218,8 @@ namespace LorneNex
                 using (Pen myPen  = new Pen(System.Drawing.Color.Blue, 3))
                 using (Graphics graphics = CreateGraphics())
                 {
-                    Console.WriteLine(string.Format("i= {0} Y={1} ySummation={2} offset={3} itemHeight={4} {5} {6}", draggedIndex, clientPoint.Y, ySummation, offset, itemHeight, draggedItem is Separator, draggedItem.Name));
-                    graphics.DrawLine(myPen, draggedItem.ContentRectangle.Left, draggedItem.ContentRectangle.Top + ySummation - offset, draggedItem.ContentRectangle.Right, draggedItem.ContentRectangle.Top + ySummation - offset);
+                    Console.WriteLine(string.Format("i= {0} Y={1} ySummation={2} offset={3} itemHeight={4} {5} {6}", hoveredIndex, clientPoint.Y, ySummation, offset, itemHeight, hoveredItem is Separator, hoveredItem.Name));
+                    graphics.DrawLine(myPen, hoveredItem.ContentRectangle.Left, hoveredItem.ContentRectangle.Top + ySummation - offset, hoveredItem.ContentRectangle.Right, hoveredItem.ContentRectangle.Top + ySummation - offset);
                 }
             }
             else
@@ -279,7 +276,7 @@ namespace LorneNex
             {
                 XPersist.init();
                 // Only the first node of the nodeset is parsed.
-                Parse(url, ((IXMLDOMNodeList)((IXmlObject)x).nodeset).get_item(0).selectSingleNode(xpath));
+                Parse(url, ((IXMLDOMNodeList)x.nodeset).get_item(0).selectSingleNode(xpath));
                 // Resource definitions carry no shortcut, so reading one is skipped for them.
                 if (!xpath.Contains("resources"))
                 {
@@ -309,18 +306,18 @@ namespace LorneNex
                 IXMLDOMAttribute attribute = XPersist.doc.createAttribute("guid");
                 // The stored ID is reused only when create is true and an ID exists. Every other
                 // call gets a freshly generated ID, so the menu is saved as a new entry.
-                attribute.text = (create == true && ID != null && ID != "") ? ID : string.Format("com.belbevel.Menu.{0}", ((IXmlObject)XPersist.Login).GenerateUID());
+                attribute.text = (create && ID != null && ID != "") ? ID : string.Format("com.belbevel.Menu.{0}", XPersist.Login.GenerateUID());
                 mainNode.attributes.setNamedItem(attribute);
                 // ID is updated before the shortcut is written, because the shortcut records the
                 // menu ID as its target.
                 ID = attribute.text;
 
                 IXMLDOMNode node = ToXML(XPersist.doc, mainNode, create);
-                ((IXMLDOMNodeList)((IXmlObject)XPersist.Login).nodeset).get_item(0).selectSingleNode("settings/synapse/diagnosticApp/diagAppUI").appendChild(node);
+                ((IXMLDOMNodeList)XPersist.Login.nodeset).get_item(0).selectSingleNode("settings/synapse/diagnosticApp/diagAppUI").appendChild(node);
                 
                 // The menu is committed first. The shortcut is written only after that commit
                 // succeeds.
-                XPersist.Commit(((IXmlObject)XPersist.Login).GetTransaction());
+                XPersist.Commit(XPersist.Login.GetTransaction());
 
                 Shortcut.Menu = ID;
                 Shortcut.Write(XPersist.Accelerators);
@@ -340,8 +337,8 @@ namespace LorneNex
                 // that guid.
                 if (ID != null && ID != "")
                 {
-                    IXMLDOMNode root = ((IXMLDOMNodeList)((IXmlObject)XPersist.Login).nodeset).get_item(0).selectSingleNode("settings/synapse/diagnosticApp/diagAppUI");
-                    IXMLDOMNode node = ((IXMLDOMNodeList)((IXmlObject)XPersist.Login).nodeset).get_item(0).selectSingleNode(string.Format("settings/synapse/diagnosticApp/diagAppUI/menu[@guid='{0}']", ID));
+                    IXMLDOMNode root = ((IXMLDOMNodeList)XPersist.Login.nodeset).get_item(0).selectSingleNode("settings/synapse/diagnosticApp/diagAppUI");
+                    IXMLDOMNode node = ((IXMLDOMNodeList)XPersist.Login.nodeset).get_item(0).selectSingleNode(string.Format("settings/synapse/diagnosticApp/diagAppUI/menu[@guid='{0}']", ID));
                     if (node != null)
                     {
                        
@@ -350,7 +347,7 @@ namespace LorneNex
                         // a GUID.
                         if (Shortcut.GUID != null && Shortcut.GUID != "")
                         {
-                            IXMLDOMNode shortcutNode = ((IXMLDOMNodeList)((IXmlObject)XPersist.Login).nodeset).get_item(0).selectSingleNode(string.Format("settings/synapse/diagnosticApp/diagAppUI/shortcut[@guid='{0}']", Shortcut.GUID));
+                            IXMLDOMNode shortcutNode = ((IXMLDOMNodeList)XPersist.Login.nodeset).get_item(0).selectSingleNode(string.Format("settings/synapse/diagnosticApp/diagAppUI/shortcut[@guid='{0}']", Shortcut.GUID));
                             if (shortcutNode != null)
                             {
                                 root.removeChild(shortcutNode);
@@ -358,7 +355,7 @@ namespace LorneNex
                         }
 
                         // Both removals are committed in one transaction.
-                        XPersist.Commit(((IXmlObject)XPersist.Login).GetTransaction());
+                        XPersist.Commit(XPersist.Login.GetTransaction());
                     }
                 }
             }
@@ -457,12 +454,10 @@ namespace LorneNex
 
                                             if (command != null)
                                             {
-                                                command.attributes.getNamedItem("xref");
                                                 // The command element is a reference that the
                                                 // document cache resolves to the full command
                                                 // definition.
-                                                var obj = XPersist.DocCache.Resolve(command);
-                                                doc.nodeset = obj;
+                                                doc.nodeset = XPersist.DocCache.Resolve(command);
                                                 IXMLDOMNode singleCommand = ((IXMLDOMNodeList)doc.nodeset).get_item(0);
                                                 MenuItem item = new MenuItem();
                                                 item.Parse(singleCommand);
@@ -476,9 +471,7 @@ namespace LorneNex
                                             }
                                             else if (subMenu != null)
                                             {
-                                                subMenu.attributes.getNamedItem("xref");
-                                                var obj = XPersist.DocCache.Resolve(subMenu);
-                                                doc.nodeset = obj;
+                                                doc.nodeset = XPersist.DocCache.Resolve(subMenu);
                                                 IXMLDOMNode singleMenu = ((IXMLDOMNodeList)doc.nodeset).get_item(0);
                                                 MenuItem item = new MenuItem();
                                                 // The handler is passed down before Parse builds the submenu's own items.
@@ -548,7 +541,7 @@ namespace LorneNex
                     attribute = doc.createAttribute("guid");
                     // Each item's saved guid follows the same rule as the menu guid. The existing
                     // GUID is kept only when create is true; otherwise a new one is generated.
-                    attribute.text = (create == true && ((ICustomizeItem) Items[i]).GUID != null && ((ICustomizeItem) Items[i]).GUID != "") ? ((ICustomizeItem) Items[i]).GUID : ((IXmlObject) XPersist.Login).GenerateUID();
+                    attribute.text = (create && ((ICustomizeItem) Items[i]).GUID != null && ((ICustomizeItem) Items[i]).GUID != "") ? ((ICustomizeItem) Items[i]).GUID : XPersist.Login.GenerateUID();
                     
                     // Items that are neither Separator nor MenuItem are not saved.
                     if (Items[i] is Separator)

@@ -199,17 +199,17 @@ namespace LorneNex
         #endregion
 
         #region " ListBox Constructor, Methods and Events "
-        public ListBox(bool AllowDrop, bool DisableDropDowns)
-            : this(AllowDrop)
+        public ListBox(bool allowDrop, bool disableDropDowns)
+            : this(allowDrop)
         {
-            this.DisableDropDowns = DisableDropDowns;
+            this.DisableDropDowns = disableDropDowns;
         }
 
         /// <summary>
         /// The setters run while XmlMenu is null, so only the fields change. Dirty is cleared at
         /// the end because several setters mark it.
         /// </summary>
-        public ListBox(bool AllowDrop)
+        public ListBox(bool allowDrop)
             : base()
         {
             GUID = "";
@@ -223,7 +223,7 @@ namespace LorneNex
             FontSize = 8;
             Columns = 1;
             Shared = false;
-            this.AllowDrop = AllowDrop;
+            this.AllowDrop = allowDrop;
             this.Dirty = false;
 
             this.FormattingEnabled = true;
@@ -233,7 +233,7 @@ namespace LorneNex
 
             // The scroll timer and drop handler exist only for lists that accept drops. OnDragDrop
             // uses scrollTimer, and it is registered only here.
-            if (AllowDrop)
+            if (allowDrop)
             {
                 this.components = new System.ComponentModel.Container();
                 this.scrollTimer = new System.Windows.Forms.Timer(this.components);
@@ -298,28 +298,28 @@ namespace LorneNex
             {
                 if (((MenuItem)item).DropDownItems.Count > 0 && this.PopupBitmap != null)
                 {
-                    int A = height / 2 - this.PopupBitmap.Height / 2;
-                    cursorGraphics.DrawImage(PopupBitmap, new Point(width - 8, A));
+                    int popupTop = height / 2 - this.PopupBitmap.Height / 2;
+                    cursorGraphics.DrawImage(PopupBitmap, new Point(width - 8, popupTop));
                 }
                 if (((MenuItem)item).Image != null)
                     cursorGraphics.DrawImage(((MenuItem)item).Image, new Rectangle(new Point(2, 0), new Size(16, 16)));
-                cursorGraphics.DrawString(((MenuItem)item).DisplayName, f, Brushes.Black, (float)(BackgroundBrush.Image.Width - 5), (float)(4));
+                cursorGraphics.DrawString(((MenuItem)item).DisplayName, f, Brushes.Black, BackgroundBrush.Image.Width - 5, 4);
             }
             else if (item is Separator)
             {
-                Pen B = new Pen(Color.DarkGray);
-                int d = (int)(height / 2);
-                cursorGraphics.DrawLine(B, (int)(24), d, width - 4, d);
-                B.Dispose();
-                B = new Pen(Color.Gray);
-                cursorGraphics.DrawLine(B, (int)(24), d + 1, width - 3, d + 1);
-                B.Dispose();
+                Pen pen = new Pen(Color.DarkGray);
+                int y = height / 2;
+                cursorGraphics.DrawLine(pen, 24, y, width - 4, y);
+                pen.Dispose();
+                pen = new Pen(Color.Gray);
+                cursorGraphics.DrawLine(pen, 24, y + 1, width - 3, y + 1);
+                pen.Dispose();
             }
             else if (item is ToolItem)
             {
                 if (((ToolItem)item).Image != null)
                     cursorGraphics.DrawImage(((ToolItem)item).Image, new Rectangle(new Point(2, 0), new Size(16, 16)));
-                cursorGraphics.DrawString(((ToolItem)item).DisplayName, f, Brushes.Black, (float)(BackgroundBrush.Image.Width - 5), (float)(4));
+                cursorGraphics.DrawString(((ToolItem)item).DisplayName, f, Brushes.Black, BackgroundBrush.Image.Width - 5, 4);
             }
             cursorGraphics.Flush();
             IntPtr nHandle = cursorBitmap.GetHicon();
@@ -328,8 +328,7 @@ namespace LorneNex
             cursorBitmap.Dispose();
 
             //Return the drag cursor
-            Cursor newCursor = new Cursor(nHandle);
-            return newCursor;
+            return new Cursor(nHandle);
         }
         #endregion
 
@@ -351,25 +350,25 @@ namespace LorneNex
                     {
                         // The popup arrow is centred vertically. For example, ItemHeight 20 and an
                         // 8-pixel bitmap place it 6 pixels below the row top.
-                        int H = ItemHeight / 2 - PopupBitmap.Height / 2;
-                        e.Graphics.DrawImage(PopupBitmap, new Point(rect.Right - PopupBitmap.Width - 16, rect.Top + H));
+                        int popupTop = ItemHeight / 2 - PopupBitmap.Height / 2;
+                        e.Graphics.DrawImage(PopupBitmap, new Point(rect.Right - PopupBitmap.Width - 16, rect.Top + popupTop));
                     }
                     if (item.Image != null)
                         e.Graphics.DrawImage(item.Image, new Rectangle(new Point(rect.Left + 4, rect.Top), new Size(16, 16)));
                     // Factory accelerators are greyed while drop-downs are disabled.
                     SolidBrush brush = item.Shortcut.Accelerator.IsFactory && DisableDropDowns ? new SolidBrush(Color.LightGray) : new SolidBrush(e.ForeColor);
-                    e.Graphics.DrawString(item.DisplayName, this.Font, brush, (float)(rect.Left + 32), (float)(rect.Top + 4));
-                    e.Graphics.DrawString(item.Shortcut.Accelerator.DisplayName, this.Font, brush, (float)(rect.Left + 164), (float)(rect.Top + 4));
+                    e.Graphics.DrawString(item.DisplayName, this.Font, brush, rect.Left + 32, rect.Top + 4);
+                    e.Graphics.DrawString(item.Shortcut.Accelerator.DisplayName, this.Font, brush, rect.Left + 164, rect.Top + 4);
                     brush.Dispose();
                 }
                 else if (Items[e.Index] is Separator)
                 {
                     Pen aPen = new Pen(Color.DarkGray);
                     int y = rect.Top + ItemHeight / 2;
-                    e.Graphics.DrawLine(aPen, (int)(rect.Left + 32 + 4), y, rect.Right - 4, y);
+                    e.Graphics.DrawLine(aPen, rect.Left + 32 + 4, y, rect.Right - 4, y);
                     aPen.Dispose();
                     aPen = new Pen(Color.Gray);
-                    e.Graphics.DrawLine(aPen, (int)(rect.Left + 32 + 5), y + 1, rect.Right - 3, y + 1);
+                    e.Graphics.DrawLine(aPen, rect.Left + 32 + 5, y + 1, rect.Right - 3, y + 1);
                     aPen.Dispose();
                 }
                 else if (Items[e.Index] is ToolItem)
@@ -381,8 +380,8 @@ namespace LorneNex
                     // Tool items are drawn in blue, or white when selected, to set them apart from
                     // commands.
                     SolidBrush brush = (e.State & DrawItemState.Selected) == DrawItemState.Selected ? new SolidBrush(Color.White) : new SolidBrush(Color.Blue);
-                    e.Graphics.DrawString(item.DisplayName, this.Font, brush, (float)(rect.Left + 32), (float)(rect.Top + 4));
-                    e.Graphics.DrawString(item.Shortcut.Accelerator.DisplayName, this.Font, brush, (float)(rect.Left + 164), (float)(rect.Top + 4));
+                    e.Graphics.DrawString(item.DisplayName, this.Font, brush, rect.Left + 32, rect.Top + 4);
+                    e.Graphics.DrawString(item.Shortcut.Accelerator.DisplayName, this.Font, brush, rect.Left + 164, rect.Top + 4);
                     brush.Dispose();
                 }
                 if (dropReferenceIndex != null)
@@ -390,11 +389,11 @@ namespace LorneNex
                     Pen aPen = new Pen(Color.BlueViolet, 3);
                     if (dropReferenceIndex == e.Index)
                     {
-                        e.Graphics.DrawLine(aPen, (int)(rect.Left), (int)(rect.Top), (int)(rect.Right), (int)(rect.Top));
+                        e.Graphics.DrawLine(aPen, rect.Left, rect.Top, rect.Right, rect.Top);
                     }
                     else if (dropReferenceIndex == -1 && e.Index == Items.Count - 1)
                     {
-                        e.Graphics.DrawLine(aPen, (int)(rect.Left), (int)(rect.Bottom), (int)(rect.Right), (int)(rect.Bottom));
+                        e.Graphics.DrawLine(aPen, rect.Left, rect.Bottom, rect.Right, rect.Bottom);
                     }
                     aPen.Dispose();
                 }
@@ -630,13 +629,13 @@ namespace LorneNex
 
             // The new menu node gets a generated guid and is appended to diagAppUI right away. It
             // is not committed until Write.
-            XmlMenu = XPersist.doc.createNode((DOMNodeType.NODE_ELEMENT), "menu", "");
+            XmlMenu = XPersist.doc.createNode(DOMNodeType.NODE_ELEMENT, "menu", "");
             IXMLDOMAttribute uuid = XPersist.doc.createAttribute("guid");
             uuid.text = String.Format("com.belbevel.Menu.{0}", XPersist.Menu.GenerateUID());
             XmlMenu.attributes.setNamedItem(uuid);
             GUID = uuid.text;
-            IXMLDOMNode diagnostics = ToXML(XPersist.doc, XmlMenu);
-            XPersist.Menu.nodeset.get_item(0).selectSingleNode("settings/synapse/diagnosticApp/diagAppUI").appendChild(diagnostics);
+            IXMLDOMNode menuNode = ToXML(XPersist.doc, XmlMenu);
+            XPersist.Menu.nodeset.get_item(0).selectSingleNode("settings/synapse/diagnosticApp/diagAppUI").appendChild(menuNode);
         }
         #endregion
 
@@ -820,15 +819,15 @@ namespace LorneNex
                 XPersist.DocCache.Rollback();
 
                 XPersist.setup(XPersist.Copy);
-                IXMLDOMNode diagnostics = XPersist.doc.createNode((DOMNodeType.NODE_ELEMENT), "menu", "");
+                IXMLDOMNode menuNode = XPersist.doc.createNode(DOMNodeType.NODE_ELEMENT, "menu", "");
                 IXMLDOMAttribute uuid = XPersist.doc.createAttribute("guid");
                 // The copy gets a fresh GUID, written through the setter onto XmlMenu too (detached
                 // by the rollback above), so a later Write replaces the copy, not the first menu.
                 uuid.text = String.Format("com.belbevel.Menu.{0}", XPersist.Login.GenerateUID());
                 GUID = uuid.text;
-                diagnostics.attributes.setNamedItem(uuid);
-                diagnostics = ToXML(XPersist.doc, diagnostics);
-                XPersist.Copy.nodeset.get_item(0).selectSingleNode("settings/synapse/diagnosticApp/diagAppUI").appendChild(diagnostics);
+                menuNode.attributes.setNamedItem(uuid);
+                menuNode = ToXML(XPersist.doc, menuNode);
+                XPersist.Copy.nodeset.get_item(0).selectSingleNode("settings/synapse/diagnosticApp/diagAppUI").appendChild(menuNode);
                 XPersist.Commit(XPersist.Copy.GetTransaction());
 
                 if (!Default)
@@ -1150,13 +1149,13 @@ namespace LorneNex
                                     
                                     foreach (IXMLDOMNode menuItem in query)
                                     {
-                                        int p = 0;
-                                        string g = menuItem.attributes.getNamedItem("guid").text;
+                                        int position = 0;
+                                        string guid = menuItem.attributes.getNamedItem("guid").text;
 
                                         IXMLDOMNode pos = menuItem.selectSingleNode("pos");
                                         if (pos != null)
                                         {
-                                            Int32.TryParse(pos.text, out p);
+                                            Int32.TryParse(pos.text, out position);
                                         }
                                         IXMLDOMNode command = menuItem.selectSingleNode("command");
                                         IXMLDOMNode submenu = menuItem.selectSingleNode("submenu");
@@ -1173,7 +1172,7 @@ namespace LorneNex
 
                                                 MenuItem mi = new MenuItem();
                                                 mi.Parse(cmdMenuItem);
-                                                mi.Position = p;
+                                                mi.Position = position;
 
                                                 Items.Add(mi);
                                                 if (clickHandler != null)
@@ -1190,7 +1189,7 @@ namespace LorneNex
                                                 IXMLDOMNode cmdMenuItem = x.nodeset.get_item(0);
                                                 MenuItem mi = new MenuItem();
                                                 mi.Parse(cmdMenuItem);
-                                                mi.Position = p;
+                                                mi.Position = position;
                                                 // Items loaded from a submenu reference are marked
                                                 // as able to pop up, which drives the popup arrow in
                                                 // OnDrawItem.
@@ -1206,9 +1205,9 @@ namespace LorneNex
                                         else
                                         {
                                             Separator sep = new Separator();
-                                            sep.ID = g;
-                                            sep.GUID = g;
-                                            sep.Position = p;
+                                            sep.ID = guid;
+                                            sep.GUID = guid;
+                                            sep.Position = position;
                                             Items.Add(sep);
                                             if (clickHandler != null)
                                                 sep.Click += clickHandler;
@@ -1239,24 +1238,24 @@ namespace LorneNex
             try
             {
                 IXMLDOMAttribute attribute = doc.createAttribute("guid");
-                IXMLDOMNode columnCount = doc.createNode((DOMNodeType.NODE_ELEMENT), "columnCount", "");
+                IXMLDOMNode columnCount = doc.createNode(DOMNodeType.NODE_ELEMENT, "columnCount", "");
                 columnCount.text = this.Columns.ToString();
                 parent.appendChild(columnCount);
 
-                IXMLDOMNode shareWith = doc.createNode((DOMNodeType.NODE_ELEMENT), "shareWithOthers", "");
+                IXMLDOMNode shareWith = doc.createNode(DOMNodeType.NODE_ELEMENT, "shareWithOthers", "");
                 shareWith.text = this.Shared.ToString().ToLower();
                 parent.appendChild(shareWith);
 
-                IXMLDOMNode skin = doc.createNode((DOMNodeType.NODE_ELEMENT), "skin", "");
+                IXMLDOMNode skin = doc.createNode(DOMNodeType.NODE_ELEMENT, "skin", "");
                 IXMLDOMAttribute xrefSkin = doc.createAttribute("xref");
                 xrefSkin.text = String.Format("{0}#{1}", XPersist.FactoryXref, Skin);
                 skin.attributes.setNamedItem(xrefSkin);
                 parent.appendChild(skin);
 
-                IXMLDOMNode content = doc.createNode((DOMNodeType.NODE_ELEMENT), "content", "");
+                IXMLDOMNode content = doc.createNode(DOMNodeType.NODE_ELEMENT, "content", "");
                 parent.appendChild(content);
 
-                IXMLDOMNode name = doc.createNode((DOMNodeType.NODE_ELEMENT), "name", "");
+                IXMLDOMNode name = doc.createNode(DOMNodeType.NODE_ELEMENT, "name", "");
                 name.text = this.Caption;
                 content.appendChild(name);
 
@@ -1305,9 +1304,7 @@ namespace LorneNex
             }
             // Doubled braces are literal braces in String.Format. isPopup is always false for a
             // top-level menu.
-            string json = String.Format("{{guid: \"{0}\", name: \"{1}\", columnCount: {2}, isPopup: {3}, commands: [{4}]}}", GUID, Caption, Columns, "false", commands);
-
-            return json;
+            return String.Format("{{guid: \"{0}\", name: \"{1}\", columnCount: {2}, isPopup: {3}, commands: [{4}]}}", GUID, Caption, Columns, "false", commands);
         }
         #endregion
 
@@ -1355,8 +1352,6 @@ namespace LorneNex
             // below is still reset.
             if (dropReferenceIndex != null)
             {
-                System.Drawing.Point p = this.PointToClient(new Point(e.X, e.Y));
-
                 int nIndex = dropReferenceIndex.Value;
                 // An item already in this menu is matched by ID and removed before it is
                 // re-inserted, so a drag within the list moves the item rather than duplicating

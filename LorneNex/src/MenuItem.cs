@@ -9,8 +9,6 @@ namespace LorneNex
 {
 	public class MenuItem : ToolStripMenuItem, ICustomizeItem
     {
-        private DocCache docCache = new DocCacheClass();
-
         public EventHandler clickHandler;
 
         public static string TRUNCATE = "...";
@@ -143,9 +141,9 @@ namespace LorneNex
                         switch (child.nodeName)
                         {
                             case "name":
-                                string hold = Customize.Common.Localize.Translate(child.text, "");
-                                Name = hold;
-                                Text = hold;
+                                string translatedName = Customize.Common.Localize.Translate(child.text, "");
+                                Name = translatedName;
+                                Text = translatedName;
                                 ToolTipText = Name;
 
                                 break;
@@ -163,8 +161,6 @@ namespace LorneNex
 
                                 break;
                             case "icon":
-
-                                IXMLDOMNode xref = child.attributes.getNamedItem("xref");
 
                                 object s = docCache.Resolve(child);
 
@@ -202,15 +198,13 @@ namespace LorneNex
                             switch (child.nodeName.ToLower())
                             {
                                 case "name":
-                                    string hold = Customize.Common.Localize.Translate(child.text, "");
-                                    Name = hold;
-                                    Text = hold;
+                                    string translatedName = Customize.Common.Localize.Translate(child.text, "");
+                                    Name = translatedName;
+                                    Text = translatedName;
                                     ToolTipText = Name;
 
                                     break;
                                 case "icon":
-
-                                    IXMLDOMNode xref = child.attributes.getNamedItem("xref");
 
                                     object s = Customize.Common.XPersist.DocCache.Resolve(child);
 
@@ -225,7 +219,7 @@ namespace LorneNex
 
                                     break;
                                 case "item":
-                                    ///Menu item node
+                                    // Menu item node
                                     int pos = 0;
                                     string xrefguid = child.attributes.getNamedItem("guid").text;
                                     IXMLDOMNode posNode = child.selectSingleNode("pos");
@@ -239,11 +233,7 @@ namespace LorneNex
 
                                     if(commandReference != null)
                                     {
-                                        IXMLDOMNode commandUID = commandReference.attributes.getNamedItem("xref");
-
-                                        object r = Customize.Common.XPersist.DocCache.Resolve(commandReference);
-
-                                        xml.nodeset = r;
+                                        xml.nodeset = Customize.Common.XPersist.DocCache.Resolve(commandReference);
 
                                         IXMLDOMNode commandNode = ((IXMLDOMNodeList)xml.nodeset)[0];
 
@@ -260,11 +250,7 @@ namespace LorneNex
                                     }
                                     else if(submenuReference != null)
                                     {
-                                        IXMLDOMNode submenuUID = submenuReference.attributes.getNamedItem("xref");
-
-                                        object r = Customize.Common.XPersist.DocCache.Resolve(submenuReference);
-
-                                        xml.nodeset = r;
+                                        xml.nodeset = Customize.Common.XPersist.DocCache.Resolve(submenuReference);
 
                                         IXMLDOMNode submenuNode = ((IXMLDOMNodeList)xml.nodeset)[0];
 
@@ -283,7 +269,7 @@ namespace LorneNex
                                     }
                                     else
                                     {
-                                        ///Separator
+                                        // Separator
                                         Separator separator = new Separator();
                                         separator.ID = xrefguid;
                                         separator.Position = pos;
@@ -361,9 +347,7 @@ namespace LorneNex
 
         public string ToJSON()
         {
-            string json = $"{{id: \"{ID}\", guid: \"{GUID}\", type: \"{(CanPopup ? "Popup" : "MenuItem")}\", name: \"{Customize.Common.Json.Escape(this.Name)}\", icon: \"{IconURL}\", checked: {"false"}, disabled: {"false"}, submenu: \"{SubmenuGUID}\", pos: {Position}}}";
-
-            return json;
+            return $"{{id: \"{ID}\", guid: \"{GUID}\", type: \"{(CanPopup ? "Popup" : "MenuItem")}\", name: \"{Customize.Common.Json.Escape(this.Name)}\", icon: \"{IconURL}\", checked: false, disabled: false, submenu: \"{SubmenuGUID}\", pos: {Position}}}";
         }
 
         public override string ToString()

@@ -20,7 +20,6 @@ namespace LorneNex
         public static string TRUNCATE = "...";
         public static int TRUNCATE_LIMIT = 18;
 
-        // Properties
         public string accessControl { get; set; }
 
         public EventHandler clickHandler;
@@ -88,9 +87,6 @@ namespace LorneNex
 
         public string urlName { get; set; }
 
-        private DocCache docCache = new DocCacheClass();
-
-        // Methods
         public ToolItem()
         {
             this.Shortcut = new Shortcut();
@@ -182,16 +178,10 @@ namespace LorneNex
             this.clickHandler = clickHandler;
         }
 
-        // Nested Types
         #region XML To/From
 
         public void Parse(IXMLDOMNode node)
         {
-            XmlObject XmlObj = new XmlObjectClass();
-            DocCache docCache = new DocCacheClass();
-            XmlObj = new XmlObjectClass();
-            string nodeName = node.nodeName.ToLower();
-
             // Throws NullReferenceException if the node has no "guid" attribute.
             this.GUID = node.attributes.getNamedItem("guid").text;
             foreach (IXMLDOMNode child in node.childNodes)
@@ -201,8 +191,7 @@ namespace LorneNex
                     // The displayText value is localized before it is stored. All other child
                     // values are stored exactly as read.
                     case "displaytext":
-                        string val = Localize.Translate(child.text, "");
-                        this.displayText = val;
+                        this.displayText = Localize.Translate(child.text, "");
                         break;
                     case "scriptname":
                         this.scriptName = child.text;
@@ -272,9 +261,8 @@ namespace LorneNex
         {
             // Doubled braces produce literal braces in the format string. Name and IconURL are
             // escaped, so a quote or backslash in them cannot break the output.
-            string json = string.Format("{{id: \"{0}\", guid: \"{1}\", type: \"{2}\", name: \"{3}\", icon: \"{4}\", checked: {5}, disabled: {6}, submenu: \"{7}\", pos: {8}}}",
+            return string.Format("{{id: \"{0}\", guid: \"{1}\", type: \"{2}\", name: \"{3}\", icon: \"{4}\", checked: {5}, disabled: {6}, submenu: \"{7}\", pos: {8}}}",
                 this.ID, this.GUID, "MenuItem", Json.Escape(this.Name), Json.Escape(this.IconURL), "false", "false", "", this.Position);
-            return json;
         }
 
         public override string ToString()
